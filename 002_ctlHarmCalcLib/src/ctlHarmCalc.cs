@@ -1363,6 +1363,8 @@ namespace ctlHarmCalcLib
 		/// <param name="e">        Data grid view cell event information. </param>
 		private void dataGridView1_CellEnter( object sender, DataGridViewCellEventArgs e )
 		{
+			// Mono enters the current cell while the constructor refills the drive lists.
+			if ( bInitialising ) return;
 			// Entering the drive or model cell always resets effect, Column4, quantity, Column6
 			// and Column7 to Normal, 6, 1, 100, 100, even on a row that is already filled. An
 			// empty drive is set to the first listed drive.

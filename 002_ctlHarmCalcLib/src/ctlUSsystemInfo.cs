@@ -2258,6 +2258,8 @@ namespace ctlHarmCalcLib
         /// </summary>
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono enters the current cell while the constructor refills the type list.
+            if (bInitialising) return;
             int colIndex = e.ColumnIndex;
             int rowIndex = e.RowIndex;
             CalcHarmonics xCalc = new CalcHarmonics();
