@@ -502,19 +502,18 @@ namespace ctlHarmCalcLib
 			return row;
 		}
 
-		/// <summary> An array holding only the given orders, for rows of single values.</summary>
+		/// <summary> A row that shows only the given orders, for rows of single values.</summary>
 		private static double[ ] Pick( double[ ] a, params int[ ] orders )
 		{
 			double[ ] row = new double[ 50 ];
+			for ( int h = 0; h < 50; h++ ) row[ h ] = double.NaN;
 			foreach ( int h in orders ) row[ h ] = a[ h ];
 			return row;
 		}
 
 		private static double[ ] Single( double value )
 		{
-			double[ ] row = new double[ 50 ];
-			row[ 1 ] = value;
-			return row;
+			return Pick( new double[ ] { 0.0, value }, 1 );
 		}
 
 		/// <summary> Fills the grid: the basic harmonics, then each assessment that is set. The
@@ -555,6 +554,7 @@ namespace ctlHarmCalcLib
 			if ( bG54 ) ShowG54( orders );
 			if ( bIeee ) ShowIeee( orders );
 			if ( bIec ) ShowIec( orders );
+			dataGridView1.ClearSelection( );
 		}
 
 		private void ShowG54( int[ ] orders )
@@ -667,7 +667,7 @@ namespace ctlHarmCalcLib
 			row.Cells[ 0 ].Value = text;
 			for ( int c = 0; c < orders.Length; c++ )
 			{
-				if ( orders[ c ] == 1 && !bFirst ) continue;
+				if ( ( orders[ c ] == 1 && !bFirst ) || double.IsNaN( values[ orders[ c ] ] ) ) continue;
 				row.Cells[ c + 1 ].Value = values[ orders[ c ] ].ToString( "0.00" );
 				if ( isMargin && values[ orders[ c ] ] < 0.0 ) row.Cells[ c + 1 ].Style.BackColor = Color.LightCoral;
 			}
