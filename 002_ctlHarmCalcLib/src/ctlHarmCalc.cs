@@ -63,6 +63,10 @@ namespace ctlHarmCalcLib
 		public ctlHarmCalc( )
         {
             InitializeComponent( );
+            // Mono raises no CurrentCellDirtyStateChanged, so the checks also run when an edit
+            // ends, and it stores a ticked box as a bool instead of its TrueValue or FalseValue.
+            dataGridView1.CellEndEdit += new DataGridViewCellEventHandler( dataGridView1_CurrentCellDirtyStateChanged );
+            dataGridView1.CellValueChanged += ( s, e ) => { if ( e.RowIndex >= 0 && dataGridView1[ e.ColumnIndex, e.RowIndex ].Value is bool b ) dataGridView1[ e.ColumnIndex, e.RowIndex ].Value = b ? "1" : "0"; };
 
             // While bInitialising is true, the TextChanged handlers only update labels and raise
             // no events, so the host is not notified during setup.

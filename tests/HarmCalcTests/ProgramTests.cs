@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using CTHarmonicCalculator;
+using ctlHarmCalcLib;
+using Xunit;
+
+// The tests answer dialogs through Application.OpenForms, so no two may run at once.
+[assembly: CollectionBehavior( DisableTestParallelization = true )]
+
+namespace HarmCalcTests
+{
+	/// <summary> The jobs of MainForm's menus and the container's tool buttons, in the program as
+	/// MainForm joins it, for the European and the US version.</summary>
+	public class ProgramTests
+	{
+		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+		static readonly string start = AppDomain.CurrentDomain.BaseDirectory;
+		static readonly ResourceManager lib = new ResourceManager( "ctlHarmCalcLib.Properties.Resources", typeof( ctlHarmCalcContainer ).Assembly );
+
+		static ProgramTests( )
+		{
+			Directory.SetCurrentDirectory( start );
+		}
+
+		static object Field( object o, string name )
+		{
+			return o.GetType( ).GetField( name, Private ).GetValue( o );
+		}
+
+		static object Call( object o, string name, params object[ ] args )
+		{
+			return o.GetType( ).GetMethod( name, Private ).Invoke( o, args );
+		}
+
+		static void Click( object o, string item )
+		{
+			( (ToolStripItem)Field( o, item ) ).PerformClick( );
+		}
+
+		/// <summary> The values a Get method with only ref parameters hands back.</summary>
+		static object[ ] Values( object o, string method )
+		{
+			MethodInfo m = o.GetType( ).GetMethod( method );
+			object[ ] a = m.GetParameters( ).Select( p => Activator.CreateInstance( p.ParameterType.GetElementType( ) ) ).ToArray( );
+			m.Invoke( o, a );
+			return a;
+		}
+
+		/// <summary> MainForm started from a folder whose harmdrives.xml has the given user type.</summary>
+		static void Run( bool us, Action<MainForm, ctlHarmCalcContainer> body )
+		{
+			string folder = start;
+			if ( us )
+			{
+				folder = Path.Combine( Path.GetTempPath( ), "ProgramTestsUS" );
+				Directory.CreateDirectory( folder );
+				File.WriteAllText( Path.Combine( folder, "harmdrives.xml" ), File.ReadAllText( Path.Combine( start, "harmdrives.xml" ) ).Replace( "usertype id=\"EUR\"", "usertype id=\"USA\"" ) );
+			}
+			Directory.SetCurrentDirectory( folder );
+			MainForm form = new MainForm( );
+			try
+			{
+				form.Show( );
+				body( form, (ctlHarmCalcContainer)Field( form, "ctlHarmCalcContainer1" ) );
+			}
+			finally
+			{
+				form.Dispose( );
+				Directory.SetCurrentDirectory( start );
+			}
+		}
+
+		/// <summary> Runs action while a timer hands each dialog it opens to answer. Returns the
+		/// dialogs' captions.</summary>
+		static List<string> Answering( Action<Form> answer, Action action )
+		{
+			List<string> seen = new List<string>( );
+			Timer timer = new Timer { Interval = 200 };
+			timer.Tick += delegate
+			{
+				Form f = Application.OpenForms.Cast<Form>( ).FirstOrDefault( x => !( x is MainForm ) && x.Visible );
+				if ( f == null ) return;
+				seen.Add( f.Text );
+				try { answer( f ); }
+				catch { f.Close( ); }
+			};
+			timer.Start( );
+			try { action( ); }
+			finally { timer.Dispose( ); }
+			return seen;
+		}
+
+		/// <summary> Gives a file dialog the file name and closes any other dialog, as No.</summary>
+		static Action<Form> FileOrNo( string file )
+		{
+			return f =>
+			{
+				ComboBox name = f.Controls.OfType<ComboBox>( ).FirstOrDefault( b => b.DropDownStyle == ComboBoxStyle.DropDown );
+				if ( name == null ) { f.Close( ); return; }
+				name.Text = file;
+				f.AcceptButton.PerformClick( );
+			};
+		}
+
+		[Fact]
+		public void PagesSwitchFromTheToolBarWithTitleAndStatusAndTheJobNameReachesTheSystemPage( )
+		{
+			Run( false, ( form, c ) =>
+			{
+				string main = ( (ResourceManager)Field( form, "rm" ) ).GetString( "StrMain" );
+				ToolStripStatusLabel status = (ToolStripStatusLabel)Field( form, "statusLabel1" );
+				Assert.Equal( main + lib.GetString( "StrSystemInfo" ) + " []", form.Text );
+				Assert.True( ( (Control)Field( c, "ctlHarmCalc1" ) ).Visible );
+
+				c.SetGridData( new[ ] { "Drive HVAC,HV001,Normal,6,1,100,100,0,0" } );
+				foreach ( string[ ] page in new[ ] {
+					new[ ] { "tsbJobInfo", "StrJobInfo", "ctlHarmCalcJobInfo1" },
+					new[ ] { "tsbSysInfo", "StrSystemInfo", "ctlHarmCalc1" },
+					new[ ] { "tsbResults", "StrResults", "ctlHarmCalcResults1" },
+					new[ ] { "tsbGraph", "StrGraphic", "ctlHarmCalcHistogram1" } } )
+				{
+					Click( c, page[ 0 ] );
+					Assert.Equal( main + lib.GetString( page[ 1 ] ) + " []", form.Text );
+					Assert.Equal( lib.GetString( page[ 1 ] ), status.Text );
+					Assert.True( ( (Control)Field( c, page[ 2 ] ) ).Visible );
+				}
+
+				( (TextBox[ ])Field( Field( c, "ctlHarmCalcJobInfo1" ), "tbJob" ) )[ 10 ].Text = "Plant A";
+				Assert.Equal( "Plant A", ( (Label)Field( Field( c, "ctlHarmCalc1" ), "labJobName" ) ).Text );
+			} );
+		}
+
+		[Theory]
+		[InlineData( false )]
+		[InlineData( true )]
+		public void ResultsComputeTheEnteredDrivesAndTheGraphDrawsThem( bool us )
+		{
+			Run( us, ( form, c ) =>
+			{
+				c.SetGridData( new[ ] { us ? "Drive HVAC,HV001,Normal,6,0,2,100,100,0,0" : "Drive HVAC,HV001,Normal,6,2,100,100,0,0" } );
+				Click( c, "tsbResults" );
+				double[ ] lv = (double[ ])Field( c, "harmCurrentLV" );
+				if ( us ) Assert.True( lv[ 1 ] > 0 );
+				else Assert.Equal( 2 * 116.3, lv[ 1 ], 6 );
+				Assert.True( ( (ToolStripItem)Field( c, "tsbGraph" ) ).Enabled );
+
+				Click( c, "tsbGraph" );
+				object graph = Field( c, "ctlHarmCalcHistogram1" );
+				Func<string, double[ ]> data = plot => (double[ ])typeof( NationalInstruments.UI.WaveformPlot ).GetProperty( "Data", Private ).GetValue( Field( graph, plot ) );
+				Assert.Equal( lv, data( "waveformPlot1" ) );
+				Assert.Equal( (double)Field( c, "nomCurrentTHD" ), data( "waveformPlot2" )[ 0 ] );
+				Assert.Equal( us, ( (ToolStripItem)Field( graph, "tsbPCC2" ) ).Available );
+
+				Click( graph, "tsbTHDLV" );
+				if ( us ) Click( graph, "tsbPCC2" );
+				Assert.Equal( (double[ ])Field( c, us ? "harmVoltagePCC2" : "harmVoltagePCC" ), data( "waveformPlot1" ) );
+			} );
+		}
+
+		/// <summary> A reactor box ticked as a click ticks it, then left: Mono commits a bool.</summary>
+		[Theory]
+		[InlineData( false )]
+		[InlineData( true )]
+		public void TickingAReactorOnTheSystemPageFillsItsReactance( bool us )
+		{
+			Run( us, ( form, c ) =>
+			{
+				c.SetGridData( new[ ] { us ? "Drive HVAC,HV001,Normal,6,0,2,100,100,0,0" : "Drive HVAC,HV001,Normal,6,2,100,100,0,0" } );
+				DataGridView grid = (DataGridView)Field( Field( c, us ? "ctlUSsystemInfo1" : "ctlHarmCalc1" ), "dataGridView1" );
+				grid.CurrentCell = grid[ us ? 8 : 7, 0 ];
+				typeof( DataGridViewCell ).GetMethod( "OnContentClick", Private ).Invoke( grid.CurrentCell, new object[ ] { new DataGridViewCellEventArgs( us ? 8 : 7, 0 ) } );
+				grid.EndEdit( );
+				Assert.Equal( "1", grid[ us ? 8 : 7, 0 ].Value );
+				Assert.NotEqual( "0", grid[ us ? 9 : 8, 0 ].Value );
+				Assert.EndsWith( ",1," + grid[ us ? 9 : 8, 0 ].Value, c.GetGridData( )[ 0 ] );
+			} );
+		}
+
+		[Theory]
+		[InlineData( false )]
+		[InlineData( true )]
+		public void SavedJobOpensIntoEveryPageNewClearsItADamagedFileIsRefusedAndClosingAsksToSave( bool us )
+		{
+			Run( us, ( form, c ) =>
+			{
+				ResourceManager rm = (ResourceManager)Field( form, "rm" );
+				string file = Path.Combine( Path.GetTempPath( ), "ProgramTests" + ( us ? ".hus" : ".har" ) );
+				string system = us ? "GetUSSystemInfo" : "GetSystemInfo";
+				string[ ] job = Enumerable.Range( 0, 16 ).Select( i => "job " + i ).ToArray( );
+				c.SetJobData( job );
+				c.SetGridData( new[ ] { us ? "Drive HVAC,HV001,Normal,6,0,2,100,100,1,0" : "Drive HVAC,HV002,Normal,6,2,100,100,1,0" } );
+				object page = Field( c, us ? "ctlUSsystemInfo1" : "ctlHarmCalc1" );
+				( (TextBox)Field( page, us ? "tbRating2" : "tbFaultLevel" ) ).Text = "3000";
+				if ( us ) c.SetOptions( true, false );
+				object[ ] sys = Values( c, system ), options = Values( c, "GetOptions" );
+				string[ ] grid = c.GetGridData( );
+
+				File.Delete( file );
+				// Save As is given the name without extension; the version's filter adds it.
+				Assert.Equal( rm.GetString( "StrAppName" ), Answering( FileOrNo( Path.ChangeExtension( file, null ) ), ( ) => Click( form, "menuItemFileSaveAs" ) ).Last( ) );
+				Assert.True( File.Exists( file ) );
+
+				Assert.Equal( new[ ] { rm.GetString( "StrExitCaption" ) }, Answering( f => f.Close( ), ( ) => Click( form, "menuItemFileNew" ) ) );
+				Assert.Equal( "", c.GetJobData( )[ 10 ] );
+				Assert.NotEqual( sys, Values( c, system ) );
+
+				Answering( FileOrNo( file ), ( ) => Assert.True( (bool)Call( form, "ReadHarmonicInfo" ) ) );
+				Assert.Equal( sys, Values( c, system ) );
+				Assert.Equal( options, Values( c, "GetOptions" ) );
+				Assert.Equal( job, c.GetJobData( ) );
+				Assert.Equal( grid, c.GetGridData( ) );
+				Assert.Equal( "job 10", ( (Label)Field( page, "labJobName" ) ).Text );
+
+				string bad = Path.Combine( Path.GetTempPath( ), "ProgramTestsBad" + ( us ? ".hus" : ".har" ) );
+				File.WriteAllBytes( bad, File.ReadAllBytes( file ).Take( 60 ).ToArray( ) );
+				List<string> seen = Answering( FileOrNo( bad ), ( ) => Assert.False( (bool)Call( form, "ReadHarmonicInfo" ) ) );
+				Assert.Equal( rm.GetString( "StrAppName" ), seen.Last( ) );
+
+				Assert.Equal( new[ ] { rm.GetString( "StrExitCaption" ) }, Answering( f => f.Close( ), form.Close ) );
+			} );
+		}
+
+		[Theory]
+		[InlineData( false )]
+		[InlineData( true )]
+		public void OptionsChangeUnitsAndPrintOrientationInTheUSVersionOnly( bool us )
+		{
+			Run( us, ( form, c ) =>
+			{
+				Assert.Equal( us, ( (ToolStripItem)Field( form, "menuItemHelpOptions" ) ).Available );
+				if ( !us ) return;
+				Answering( f =>
+				{
+					( (RadioButton)Field( f, "rbMetric" ) ).Checked = true;
+					( (RadioButton)Field( f, "rbLandscape" ) ).Checked = true;
+					f.AcceptButton.PerformClick( );
+				}, ( ) => Click( form, "menuItemHelpOptions" ) );
+				Assert.Equal( new object[ ] { true, false }, Values( c, "GetOptions" ) );
+				Assert.Equal( lib.GetString( "StrCableMetric" ), ( (GroupBox)Field( Field( c, "ctlUSsystemInfo1" ), "groupBox6" ) ).Text );
+			} );
+		}
+
+		[Fact]
+		public void AboutShowsTheVersionAndTheHelpWindowShowsAgainAfterClosing( )
+		{
+			Run( false, ( form, c ) =>
+			{
+				string version = null;
+				Answering( f => { version = ( (Label)Field( f, "labVersion" ) ).Text; f.Close( ); }, ( ) => Click( form, "menuItemHelpAbout" ) );
+				Assert.Equal( " Version=" + typeof( MainForm ).Assembly.GetName( ).Version.ToString( 3 ), version );
+
+				Click( c, "tsbHelp" );
+				DlgHelp help = (DlgHelp)Field( c, "dlgHelp" );
+				try
+				{
+					Assert.True( help.Visible );
+					help.Close( );
+					Assert.False( help.Visible );
+					Click( c, "tsbHelp" );
+					Assert.Same( help, Field( c, "dlgHelp" ) );
+					Assert.True( help.Visible );
+				}
+				finally
+				{
+					help.Dispose( );
+				}
+			} );
+		}
+	}
+}
