@@ -735,9 +735,12 @@ namespace CTHarmonicCalculator
             {
                 // The PDF is opened by relative name, so it is looked up in the current directory,
                 // which the file routines reset to startFolder. Process.Start hands it to the
-                // shell's associated viewer.
-                if (bIsUSA) Process.Start(@"Harm6cal 0110.pdf");
-                else Process.Start(@"Harm6cal 0100.pdf");
+                // shell's associated viewer. Mono's shell cannot open a document on Linux, so there
+                // xdg-open hands it to the viewer.
+                string notes = bIsUSA ? @"Harm6cal 0110.pdf" : @"Harm6cal 0100.pdf";
+                if (Environment.OSVersion.Platform != PlatformID.Unix) Process.Start(notes);
+                else if (File.Exists(notes)) Process.Start("xdg-open", "\"" + notes + "\"");
+                else throw new FileNotFoundException(notes);
             }
             catch
             {

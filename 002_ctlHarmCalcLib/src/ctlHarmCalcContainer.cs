@@ -565,7 +565,8 @@ namespace ctlHarmCalcLib
 			smallBoldItalicFont = new Font("Arial", 10, FontStyle.Bold|FontStyle.Italic, GraphicsUnit.Point);
 			smallHeight = (int)smallFont.GetHeight();
 			smallHeight2 = (int)smallFont2.GetHeight();
-			stringFormat = new StringFormat();
+			// Without NoClip, Mono's printing drops text drawn in a rectangle.
+			stringFormat = new StringFormat(StringFormatFlags.NoClip);
 			// Column X positions are relative to the left margin, and the print code adds pLeft. A
 			// width of 49 with a step of 50 leaves a one-unit gap between cells.
 			rectHarm1 = new Rectangle(240, 0, 60, smallHeight);
@@ -951,9 +952,10 @@ namespace ctlHarmCalcLib
 		}
 
 		/// <summary>
-		/// The G5/4 button is disabled for a primary of 6.6, 11, 20 or 22 kV on 50 Hz. The
-		/// comparison is exact, so the value must arrive as exactly one of these numbers. The test
-		/// runs only when the primary changes, using the frequency set at that moment.
+		/// The G5/4 button is enabled only for a primary of 6.6, 11, 20 or 22 kV on 50 Hz, where
+		/// the G5/4 stage 2 tables apply. The comparison is exact, so the value must arrive as
+		/// exactly one of these numbers. The test runs only when the primary changes, using the
+		/// frequency set at that moment.
 		/// </summary>
 		private void ctlHarmCalc1_PrimaryChanged(double value)
 		{
@@ -1889,11 +1891,16 @@ namespace ctlHarmCalcLib
 		private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			g.PageUnit = GraphicsUnit.Display;
+			// Points scaled by 0.72 are hundredths of an inch, as Display is on a printer. Mono's
+			// printing places text by the world transform only, so the scale must be there.
+			g.PageUnit = GraphicsUnit.Point;
+			g.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0, 0, 0.72f, 0, 0);
 			int pLeft = e.PageBounds.Left + 20;
 			int pTop = e.PageBounds.Top + 20;
-			int pRight = e.PageBounds.Width - 40;
-			int pBottom = e.PageBounds.Height - 40;
+			// Mono gives a landscape page the portrait bounds.
+			bool bTurn = e.PageSettings.Landscape && e.PageBounds.Width < e.PageBounds.Height;
+			int pRight = (bTurn ? e.PageBounds.Height : e.PageBounds.Width) - 40;
+			int pBottom = (bTurn ? e.PageBounds.Width : e.PageBounds.Height) - 40;
 			int pPos = pTop + 1;
 			System.Drawing.Font normalFont = new Font("Arial", 14, GraphicsUnit.Point);
 			int normalHeight;
@@ -2136,10 +2143,10 @@ namespace ctlHarmCalcLib
 				}
 				pPos += (smallHeight+10);
 				// draw table of drives here
-				StringFormat columnFormat = new StringFormat();
+				StringFormat columnFormat = new StringFormat(StringFormatFlags.NoClip);
 				columnFormat.Alignment = StringAlignment.Near;
 				columnFormat.LineAlignment = StringAlignment.Near;
-				StringFormat columnFormat2 = new StringFormat();
+				StringFormat columnFormat2 = new StringFormat(StringFormatFlags.NoClip);
 				columnFormat2.Alignment = StringAlignment.Far;
 				columnFormat2.LineAlignment = StringAlignment.Far;
 				// Each drive record is one comma-separated string: name, rating, quantity and
@@ -2250,7 +2257,7 @@ namespace ctlHarmCalcLib
 				// LineLimit makes DrawString print only the whole lines that fit in the rectangle,
 				// so a long comment is cut at the last full line.
 				Rectangle commentArea = new Rectangle(pLeft+20, pPos, pRight-pLeft-100, availableHeight);
-				StringFormat columnFormat3 = new StringFormat(StringFormatFlags.LineLimit);
+				StringFormat columnFormat3 = new StringFormat(StringFormatFlags.LineLimit|StringFormatFlags.NoClip);
 				g.DrawString(jobData[15], smallFont2, Brushes.Black, commentArea, columnFormat3);
 			}
 			else if (pageNo == 2)
@@ -2475,7 +2482,6 @@ namespace ctlHarmCalcLib
 				bIeeePrinted = false;
 				bIecPrinted = false;
 				iIeeePCC = 1;
-				g.Dispose();
 			}
 			else
 			{
@@ -2496,7 +2502,6 @@ namespace ctlHarmCalcLib
 			ref int pPos, double[] value, bool bFirst, bool bBold, bool bGap)
 		{
 			Graphics g = e.Graphics;
-			g.PageUnit = GraphicsUnit.Display;
 			int pLeft = e.PageBounds.Left + 20;
 			SolidBrush greyBrush = new SolidBrush(Color.LightSlateGray);
 			SolidBrush whiteBrush = new SolidBrush(Color.White);
@@ -2686,7 +2691,6 @@ namespace ctlHarmCalcLib
 			ref int pPos, double value1, double value5, bool bH5Only, bool bBold)
 		{
 			Graphics g = e.Graphics;
-			g.PageUnit = GraphicsUnit.Display;
 			int pLeft = e.PageBounds.Left + 20;
 			SolidBrush greyBrush = new SolidBrush(Color.LightSlateGray);
 			SolidBrush whiteBrush = new SolidBrush(Color.White);
@@ -2731,7 +2735,6 @@ namespace ctlHarmCalcLib
 		private void PrintG54Assessment(System.Drawing.Printing.PrintPageEventArgs e, int pos, bool bStart)
 		{
 			Graphics g = e.Graphics;
-			g.PageUnit = GraphicsUnit.Display;
 			int pLeft = e.PageBounds.Left + 20;
 			int pTop = e.PageBounds.Top + 20;
 			int pPos = pos;
@@ -2923,7 +2926,6 @@ namespace ctlHarmCalcLib
 		private void PrintIeeeAssessment(System.Drawing.Printing.PrintPageEventArgs e, int pos, ref int iPCC)
 		{
 			Graphics g = e.Graphics;
-			g.PageUnit = GraphicsUnit.Display;
 			int pLeft = e.PageBounds.Left + 20;
 			int pTop = e.PageBounds.Top + 20;
 			int pPos = pos;
@@ -3160,7 +3162,6 @@ namespace ctlHarmCalcLib
 		private void PrintIecAssessment(System.Drawing.Printing.PrintPageEventArgs e, int pos)
 		{
 			Graphics g = e.Graphics;
-			g.PageUnit = GraphicsUnit.Display;
 			int pLeft = e.PageBounds.Left + 20;
 			int pTop = e.PageBounds.Top + 20;
 			int pPos = pos;
