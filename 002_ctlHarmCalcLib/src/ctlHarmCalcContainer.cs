@@ -58,7 +58,7 @@ namespace ctlHarmCalcLib
 		private bool isFiftyHz;
 		private bool isHarmonics25;
 		private bool printHarmonics25;
-		private bool isPCC1; // if true PCC is LV, if false PCC is MV
+		private bool isPCC1; // if true PCC is MV (PCC1), if false PCC is LV (PCC2)
 		private bool bGotReactors;
 		private bool isMetric;
 		private double fGeneratorRating;
@@ -942,7 +942,7 @@ namespace ctlHarmCalcLib
 
 		private void ctlHarmCalc1_PCCChanged(bool isFirst)
 		{
-			// LV = true, MV = false
+			// MV (PCC1) = true, LV (PCC2) = false
 			this.isPCC1 = isFirst;
 		}
 

@@ -358,7 +358,8 @@ namespace ctlHarmCalcLib
 			double[ ] stage2 = primaryVoltage <= 6.6 ? r[ 9 ] : primaryVoltage <= 11.0 ? r[ 10 ] : primaryVoltage <= 20.0 ? r[ 11 ] : r[ 12 ];
 			// The MV planning levels cover 6.6 to 20 kV, the HV ones 22 kV and above.
 			double[ ] planMV = primaryVoltage < 22.0 ? pMV : pHV;
-			double[ ] planPCC = isPCC1 ? pLV : primaryVoltage < 22.0 ? pMV : primaryVoltage <= 66.0 ? pHV : pXHV;
+			// PCC1 is on the primary (MV or above), PCC2 on the LV side.
+			double[ ] planPCC = !isPCC1 ? pLV : primaryVoltage < 22.0 ? pMV : primaryVoltage <= 66.0 ? pHV : pXHV;
 			for ( int h = 2; h < 50; h++ )
 			{
 				r[ 3 ][ h ] = t7[ h ] * faultLevel1 / g54RefFaultLevel;

@@ -18,12 +18,12 @@ namespace HarmCalcTests
 			Directory.SetCurrentDirectory( AppDomain.CurrentDomain.BaseDirectory );
 		}
 
-		/// <summary> A European job at 400 V on an 11 kV primary with a 10 MVA fault level.</summary>
+		/// <summary> A European job at 400 V on an 11 kV primary with a 10 MVA fault level at the LV PCC (PCC2).</summary>
 		static ctlHarmCalcResults EuropeanJob( string[ ] drives, double demand, int pulses, ref double[ ] lv, ref double[ ] v )
 		{
 			ctlHarmCalcResults page = new ctlHarmCalcResults( );
 			page.SetJobData( new string[ 16 ] );
-			page.SetSystemInfo( true, true, true, true, 11, 400, 10, 10, 20, 50, demand, pulses );
+			page.SetSystemInfo( true, true, true, false, 11, 400, 10, 10, 20, 50, demand, pulses );
 			page.SetDriveData( drives );
 			double[ ] mv = null;
 			double rms = 0, rmsHarm = 0, rmsHV = 0, thdI = 0, thdV = 0;
@@ -134,34 +134,63 @@ namespace HarmCalcTests
 			Assert.True( t[ 4, 5 ] > 0 && t[ 4, 7 ] > 0 );
 		}
 
-		[Fact]
-		public void G54StageTwoAndThreeVoltagesAddTheExistingLevels( )
+		/// <summary> What the container does when the user enters existing levels: it hands them
+		/// back with the job's harmonics.</summary>
+		static double[ , ] G54WithExistingLevels( double[ ] existLV, double[ ] existS3, ref double[ ] v, ref double thd, ref double thd2, ref double thd3 )
 		{
-			double[ ] lv = null, v = null;
+			double[ ] lv = null;
 			ctlHarmCalcResults page = EuropeanJob( twoDrives, 500, 6, ref lv, ref v );
 			Press( page, "tsbG54" );
-			double[ ] existLV = new double[ 50 ], existMV = new double[ 50 ], existS3 = new double[ 50 ];
-			existLV[ 5 ] = 3.0;
-			existS3[ 5 ] = 4.0;
 			double[ ] mv = new double[ 50 ];
 			for ( int h = 0; h < 50; h++ ) mv[ h ] = lv[ h ] * 400 / 11000;
-			// What the container does when the user enters existing levels.
 			page.ShowBasicHarmonics( false, 1, lv, mv, v, new double[ 50 ], new double[ 50 ], 0, 0, 0, 0, 0, 0, 0, 0,
-				10, 0, 0, existLV, existMV, 500, 0, 0, 0, 0, 0, 6, 6, new double[ 3, 50 ], existS3 );
+				10, 0, 0, existLV, new double[ 50 ], 500, 0, 0, 0, 0, 0, 6, 6, new double[ 3, 50 ], existS3 );
 			double[ , ] t = null;
-			double thd = 0, thd2 = 0, thd3 = 0;
 			page.GetG54Harmonics( ref t, ref thd, ref thd2, ref thd3 );
+			return t;
+		}
+
+		[Fact]
+		public void G54StageTwoLVVoltageAddsTheExistingLVLevels( )
+		{
+			double[ ] v = null, existLV = new double[ 50 ];
+			double thd = 0, thd2 = 0, thd3 = 0;
+			existLV[ 5 ] = 3.0;
+			double[ , ] t = G54WithExistingLevels( existLV, new double[ 50 ], ref v, ref thd, ref thd2, ref thd3 );
 			double total5 = Math.Sqrt( v[ 5 ] * v[ 5 ] + 9.0 );
 			Assert.Equal( total5, t[ 18, 5 ], 6 );
 			Assert.Equal( t[ 21, 5 ] - total5, t[ 6, 5 ], 6 );
 			Assert.Equal( t[ 21, 1 ] - thd, t[ 6, 1 ], 6 );
 			Assert.Equal( v[ 5 ], t[ 19, 5 ], 6 );  // nothing existing at MV
-			// Stage 3 at the LV PCC: the PCC voltage with the existing stage 3 levels, against the LV planning levels.
+			Assert.True( thd > thd2 );
+		}
+
+		[Fact]
+		public void G54StageThreeAddsTheExistingStageThreeLevelsAgainstThePccPlanningLevel( )
+		{
+			double[ ] v = null, existS3 = new double[ 50 ];
+			double thd = 0, thd2 = 0, thd3 = 0;
+			existS3[ 5 ] = 4.0;
+			double[ , ] t = G54WithExistingLevels( new double[ 50 ], existS3, ref v, ref thd, ref thd2, ref thd3 );
+			// The PCC is on the LV side, so the LV planning levels apply.
 			double s3 = Math.Sqrt( v[ 5 ] * v[ 5 ] + 16.0 );
 			Assert.Equal( s3, t[ 20, 5 ], 6 );
 			Assert.Equal( t[ 21, 5 ] - s3, t[ 8, 5 ], 6 );
-			Assert.Equal( thd3, t[ 20, 1 ], 6 );
-			Assert.True( thd3 > thd2 );
+			Assert.Equal( t[ 21, 1 ] - thd3, t[ 8, 1 ], 6 );
+			Assert.True( thd3 > thd );
+		}
+
+		[Fact]
+		public void G54IsOfferedOnlyForThePrimariesItsStageTwoTablesCover( )
+		{
+			ctlHarmCalcContainer container = new ctlHarmCalcContainer( );
+			ctlHarmCalcResults page = (ctlHarmCalcResults)typeof( ctlHarmCalcContainer ).GetField( "ctlHarmCalcResults1", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( container );
+			ToolStripButton g54 = (ToolStripButton)typeof( ctlHarmCalcResults ).GetField( "tsbG54", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( page );
+			MethodInfo primaryChanged = typeof( ctlHarmCalcContainer ).GetMethod( "ctlHarmCalc1_PrimaryChanged", BindingFlags.NonPublic | BindingFlags.Instance );
+			primaryChanged.Invoke( container, new object[ ] { 33.0 } );
+			Assert.False( g54.Enabled );
+			primaryChanged.Invoke( container, new object[ ] { 11.0 } );
+			Assert.True( g54.Enabled );
 		}
 
 		[Fact]
