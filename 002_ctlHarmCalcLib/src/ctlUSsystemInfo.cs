@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
@@ -95,8 +96,12 @@ namespace ctlHarmCalcLib
             InitializeComponent();
             // Mono raises no CurrentCellDirtyStateChanged, so the checks also run when an edit
             // ends, and it stores a ticked box as a bool instead of its TrueValue or FalseValue.
+            // Its check box cell draws and toggles only a bool, so before each paint outside an
+            // edit its private editing bool (a Mono field; .NET has none) is set from "1"/"0".
+            FieldInfo tick = typeof(DataGridViewCheckBoxCell).GetField("editingCellFormattedValue", BindingFlags.NonPublic | BindingFlags.Instance);
             dataGridView1.CellEndEdit += new DataGridViewCellEventHandler(dataGridView1_CurrentCellDirtyStateChanged);
             dataGridView1.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && dataGridView1[e.ColumnIndex, e.RowIndex].Value is bool b) dataGridView1[e.ColumnIndex, e.RowIndex].Value = b ? "1" : "0"; };
+            dataGridView1.CellPainting += (s, e) => { if (tick != null && e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.Value is string v && dataGridView1[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell c && !c.IsInEditMode) { tick.SetValue(c, v == "1"); c.EditingCellValueChanged = true; } };
             bInitialising = true;
             bGotReactors = false;
             bCopyGrid = false;

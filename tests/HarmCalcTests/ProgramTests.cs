@@ -162,7 +162,8 @@ namespace HarmCalcTests
 			} );
 		}
 
-		/// <summary> A reactor box ticked as a click ticks it, then left: Mono commits a bool.</summary>
+		/// <summary> A reactor box ticked as a click ticks it, then left: Mono commits a bool. Once
+		/// drawn ticked, a second click unticks it.</summary>
 		[Theory]
 		[InlineData( false )]
 		[InlineData( true )]
@@ -173,11 +174,14 @@ namespace HarmCalcTests
 				c.SetGridData( new[ ] { us ? "Drive HVAC,HV001,Normal,6,0,2,100,100,0,0" : "Drive HVAC,HV001,Normal,6,2,100,100,0,0" } );
 				DataGridView grid = (DataGridView)Field( Field( c, us ? "ctlUSsystemInfo1" : "ctlHarmCalc1" ), "dataGridView1" );
 				grid.CurrentCell = grid[ us ? 8 : 7, 0 ];
-				typeof( DataGridViewCell ).GetMethod( "OnContentClick", Private ).Invoke( grid.CurrentCell, new object[ ] { new DataGridViewCellEventArgs( us ? 8 : 7, 0 ) } );
-				grid.EndEdit( );
+				Action click = ( ) => { typeof( DataGridViewCell ).GetMethod( "OnContentClick", Private ).Invoke( grid.CurrentCell, new object[ ] { new DataGridViewCellEventArgs( us ? 8 : 7, 0 ) } ); grid.EndEdit( ); };
+				click( );
 				Assert.Equal( "1", grid[ us ? 8 : 7, 0 ].Value );
 				Assert.NotEqual( "0", grid[ us ? 9 : 8, 0 ].Value );
 				Assert.EndsWith( ",1," + grid[ us ? 9 : 8, 0 ].Value, c.GetGridData( )[ 0 ] );
+				grid.Refresh( );
+				click( );
+				Assert.Equal( "0", grid[ us ? 8 : 7, 0 ].Value );
 			} );
 		}
 
