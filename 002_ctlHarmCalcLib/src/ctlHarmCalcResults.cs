@@ -408,8 +408,7 @@ namespace ctlHarmCalcLib
 			double[ ][ ] volts = { harmVoltagePCC, harmVoltagePCC2, harmVoltagePCC3 };
 			double[ ] faultLevels = { faultLevel1, faultLevel2, faultLevel3 };
 			double[ ] pccVolts = isUS ? new double[ ] { voltsPCC1, voltsPCC2, voltsPCC2 } : new double[ ] { driveVoltage, 0, 0 };
-			// The European version has one PCC; the US version three, less PCC3 for an LV generator.
-			int nPCC = !isUS ? 1 : ( isUtility || isHVGen ) ? 3 : 2;
+			int nPCC = IeeePccCount( );
 			rsc = new double[ 3 ];
 			shortCircuitCurrent = new double[ 3 ];
 			for ( int k = 0; k < nPCC; k++ )
@@ -440,6 +439,13 @@ namespace ctlHarmCalcLib
 				}
 			}
 			table = ToTable( r );
+		}
+
+		/// <summary> The European version has one PCC; the US version three, less PCC3 for an LV
+		/// generator.</summary>
+		private int IeeePccCount( )
+		{
+			return !isUS ? 1 : ( isUtility || isHVGen ) ? 3 : 2;
 		}
 
 		/// <summary> The maximum load demand in kVA: as entered, or in "calculate" mode the linear
@@ -612,8 +618,7 @@ namespace ctlHarmCalcLib
 			AddHeading( orders, rm.GetString( "StrIEEE1" ) );
 			for ( int i = 0; i < 5; i++ ) AddRow( orders, rm.GetString( "StrIEEE" + ( 8 + i ) ), Row( t, i ), true, false );
 			AddRow( orders, rm.GetString( "StrIEEE19" ), Row( t, 8 ), true, false );
-			int nPCC = !isUS ? 1 : ( isUtility || isHVGen ) ? 3 : 2;
-			for ( int k = 0; k < nPCC; k++ )
+			for ( int k = 0; k < IeeePccCount( ); k++ )
 			{
 				string pcc = isUS ? " " + ( k + 1 ) : "";
 				AddHeading( orders, rm.GetString( "StrIEEE2" ) + pcc );
