@@ -307,14 +307,14 @@ namespace ctlHarmCalcLib
                 // while fields assigned before the failure keep their new ones.
                 bCalculate1 = rbCalculate1.Checked;
                 bCalculate2 = rbCalculate2.Checked;
+                // OK closes the dialog only once every field parses. The button itself carries no
+                // result, because Mono closes the form as soon as a button's result is applied.
+                DialogResult = DialogResult.OK;
             }
             catch( Exception ex )
             {
                 string msg = ex.Message;
                 MessageBox.Show( msg, rm.GetString("StrUserLevels"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
-                // The button's DialogResult.OK is already applied when Click runs. Resetting it to
-                // None keeps the dialog open for correction.
-                DialogResult = DialogResult.None;
             }
         }
 
@@ -384,7 +384,6 @@ namespace ctlHarmCalcLib
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources( this.btnOK, "btnOK" );
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;

@@ -69,13 +69,14 @@ namespace ctlHarmCalcLib
                 // the dialog stays open.
                 maxLoad = double.Parse( tbMaxLoadDemand.Text );
                 pPulse = int.Parse( cbPredomPulse.Text );
+                // OK closes the dialog only once both parse. The button itself carries no result,
+                // because Mono closes the form as soon as a button's result is applied.
+                DialogResult = DialogResult.OK;
             }
             catch( Exception ex )
             {
                 string msg = ex.Message;
                 MessageBox.Show( msg, rm.GetString("StrUserLevels"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
-                // Overrides the OK result already set by the button, so the dialog does not close.
-                DialogResult = DialogResult.None;
             }
         }
         /// <summary>
@@ -120,7 +121,6 @@ namespace ctlHarmCalcLib
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources( this.btnOK, "btnOK" );
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;

@@ -753,7 +753,8 @@ namespace ctlHarmCalcLib
 		}
 
 		/// <summary> A grid of orders 2 to 49 with one column per row of levels (per PCC for US).
-		/// A value that does not parse keeps the dialog open with its message.</summary>
+		/// A value that does not parse keeps the dialog open with its message: OK sets the result
+		/// only once all parse, since Mono closes the form as soon as a button's result is applied.</summary>
 		private bool EnterLevels( string caption, double[ , ] levels )
 		{
 			Form dlg = new Form( );
@@ -775,7 +776,6 @@ namespace ctlHarmCalcLib
 				for ( int k = 0; k < levels.GetLength( 0 ); k++ ) grid.Rows[ i ].Cells[ k ].Value = levels[ k, h ].ToString( );
 			}
 			btnOK.Text = "OK";
-			btnOK.DialogResult = DialogResult.OK;
 			btnOK.SetBounds( dlg.ClientSize.Width - 170, 408, 75, 25 );
 			btnCancel.Text = "Cancel";
 			btnCancel.DialogResult = DialogResult.Cancel;
@@ -786,11 +786,11 @@ namespace ctlHarmCalcLib
 				{
 					for ( int h = 2; h < 50; h++ )
 						for ( int k = 0; k < levels.GetLength( 0 ); k++ ) levels[ k, h ] = double.Parse( Convert.ToString( grid.Rows[ h - 2 ].Cells[ k ].Value ) );
+					dlg.DialogResult = DialogResult.OK;
 				}
 				catch ( Exception ex )
 				{
 					MessageBox.Show( ex.Message, rm.GetString( "StrUserLevels" ), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
-					dlg.DialogResult = DialogResult.None;
 				}
 			};
 			dlg.Controls.Add( grid );

@@ -102,6 +102,11 @@ namespace ctlHarmCalcLib
             dataGridView1.CellEndEdit += new DataGridViewCellEventHandler(dataGridView1_CurrentCellDirtyStateChanged);
             dataGridView1.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && dataGridView1[e.ColumnIndex, e.RowIndex].Value is bool b) dataGridView1[e.ColumnIndex, e.RowIndex].Value = b ? "1" : "0"; };
             dataGridView1.CellPainting += (s, e) => { if (tick != null && e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.Value is string v && dataGridView1[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell c && !c.IsInEditMode) { tick.SetValue(c, v == "1"); c.EditingCellValueChanged = true; } };
+            // Mono raises TextChanged for a combo text that is not listed without storing it in the
+            // control, so setting the listed text stored before raises nothing; each change is stored.
+            FieldInfo stored = Type.GetType("Mono.Runtime") != null ? typeof(Control).GetField("text", BindingFlags.NonPublic | BindingFlags.Instance) : null;
+            foreach (ComboBox cb in new ComboBox[] { cbSecPCC1, cbSecPCC2, cbGenSec })
+                cb.TextChanged += (s, e) => { if (stored != null) stored.SetValue(s, ((ComboBox)s).Text); };
             bInitialising = true;
             bGotReactors = false;
             bCopyGrid = false;

@@ -83,7 +83,7 @@ namespace HarmCalcTests
 			Timer timer = new Timer { Interval = 200 };
 			timer.Tick += delegate
 			{
-				Form f = Application.OpenForms.Cast<Form>( ).FirstOrDefault( x => !( x is MainForm ) && x.Visible );
+				Form f = Application.OpenForms.Cast<Form>( ).LastOrDefault( x => !( x is MainForm ) && x.Visible );
 				if ( f == null ) return;
 				seen.Add( f.Text );
 				try { answer( f ); }
@@ -185,6 +185,29 @@ namespace HarmCalcTests
 			} );
 		}
 
+		/// <summary> Mono raises TextChanged for the "0" the page clears the output to without storing
+		/// it, so the listed 4.16 kV set next raised nothing before the page's mend.</summary>
+		[Fact]
+		public void OneClickOnGeneratorHVHandsItsOutputVoltageToTheResults( )
+		{
+			Run( true, ( form, c ) =>
+			{
+				object page = Field( c, "ctlUSsystemInfo1" );
+				c.SetGridData( new[ ] { "Drive HVAC,HV001,Normal,6,0,2,100,100,0,0" } );
+				List<string> seen = Answering( f => f.Close( ), ( ) =>
+				{
+					Call( page, "rbSource2_MouseClick", Field( page, "rbSource2" ), new MouseEventArgs( MouseButtons.Left, 1, 5, 5, 0 ) );
+					Click( c, "tsbResults" );
+					Application.DoEvents( );
+				} );
+				Assert.Empty( seen );
+				Assert.Equal( "4.16 kV", ( (Label)Field( page, "labGenSec" ) ).Text );
+				Assert.Equal( 4.16, (double)Field( c, "genOutputHV" ) );
+				foreach ( string v in new[ ] { "rmsCurrentHV", "nomVoltageTHD", "nomVoltageTHD2", "nomVoltageTHD3" } )
+					Assert.True( !double.IsInfinity( (double)Field( c, v ) ) && !double.IsNaN( (double)Field( c, v ) ), v );
+			} );
+		}
+
 		[Theory]
 		[InlineData( false )]
 		[InlineData( true )]
@@ -226,6 +249,36 @@ namespace HarmCalcTests
 				Assert.Equal( rm.GetString( "StrAppName" ), seen.Last( ) );
 
 				Assert.Equal( new[ ] { rm.GetString( "StrExitCaption" ) }, Answering( f => f.Close( ), form.Close ) );
+			} );
+		}
+
+		/// <summary> Mono closes a form as soon as a button's DialogResult is applied, before its
+		/// Click can refuse the entry.</summary>
+		[Fact]
+		public void AnIeeeDemandThatDoesNotParseKeepsTheDialogOpenWithItsEntriesUntilCorrected( )
+		{
+			Run( false, ( form, c ) =>
+			{
+				c.SetGridData( new[ ] { "Drive HVAC,HV001,Normal,6,2,100,100,0,0" } );
+				Click( c, "tsbResults" );
+				ctlHarmCalcResults results = (ctlHarmCalcResults)Field( c, "ctlHarmCalcResults1" );
+				string kept = null;
+				List<string> seen = Answering( f =>
+				{
+					if ( !( f is DlgUserLimits ) ) { f.Close( ); return; }
+					TextBox demand = (TextBox)Field( f, "tbMaxLoadDemand" );
+					ComboBox pulse = (ComboBox)Field( f, "cbPredomPulse" );
+					if ( kept == null ) { kept = ""; demand.Text = ""; pulse.Text = "12"; }
+					else { kept = demand.Text + "," + pulse.Text; demand.Text = "800"; }
+					// Clicked after the tick, so the timer can answer the message that OK raises.
+					f.BeginInvoke( (Action)( (Button)Field( f, "btnOK" ) ).PerformClick );
+				}, ( ) => Click( results, "tsbIeee" ) );
+				Assert.Equal( 3, seen.Count );
+				Assert.Equal( seen[ 0 ], seen[ 2 ] );
+				Assert.Equal( ",12", kept );
+				Assert.True( results.isIeeeSet( ) );
+				Assert.Equal( 800, results.GetMaxDemand( ) );
+				Assert.Equal( 12, results.GetPulseNo( ) );
 			} );
 		}
 
