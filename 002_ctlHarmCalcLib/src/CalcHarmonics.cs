@@ -859,11 +859,11 @@ namespace ctlHarmCalcLib
                 hVolt[i]  = hVolt[i]  + harmVoltagePCC[i];
             }
 
-            //rms value of all array
+            //rms value of all array, or up to the 25th when calc25Harmonics is set
             strAmpLV = 0.0;
             strAmpHV = 0.0;
             strVoltPCC = 0.0;
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < (calc25Harmonics ? 26 : 50); i++)
             {
                 strAmpLV = strAmpLV + hAmpLV[i] * hAmpLV[i];
                 strAmpHV = strAmpHV + hAmpMV[i] * hAmpMV[i];

@@ -749,6 +749,7 @@ namespace ctlHarmCalcLib
 					this.tsbSysInfo_Click(sender, e);
 					return;
 				}
+				rmsHarmCurrentHV = Math.Sqrt(Math.Max(0.0, rmsCurrentHV * rmsCurrentHV - harmCurrentMVHV[1] * harmCurrentMVHV[1]));
 			}
 			ctlHarmCalcResults1.Show();
 			ctlHarmCalc1.Hide();
@@ -1360,10 +1361,12 @@ namespace ctlHarmCalcLib
 			this.fFaultLevel2 = 0.0;
 			this.fFaultLevel3 = 0.0;
 			this.fGeneratorRating = 10.0;
-			this.fSubTransReact = 100.0;
-			this.fEstFaultLevel = 10.0;
+			this.fSubTransReact = 20.0;
+			this.fEstFaultLevel = 50.0;
 			this.maxLoadDemand = 500.0;
 			this.pPulse = 6;
+			ctlHarmCalcResults1.SetMaxDemand(this.maxLoadDemand);
+			ctlHarmCalcResults1.SetPulses(this.pPulse);
 			this.ratingPCC1 = 50000.0;
 			this.ratingPCC2 = 2500.0;
 			this.pctImpedancePCC1 = 8.0;
@@ -2888,7 +2891,7 @@ namespace ctlHarmCalcLib
 			FeedLine();
 			g.DrawString(levelHV[1].ToString("##0.00"), smallFont2, Brushes.Black, rectHarm1, stringFormat);
 			pPos += (smallHeight*2);
-			rectHarm1.Y += smallHeight;
+			FeedLine();
 			g.DrawString(rm.GetString("StrStage3"), smallItalicFont, Brushes.Black, pLeft+1, pPos);
 			pPos += smallHeight;
 			FeedLine();

@@ -413,7 +413,7 @@ namespace ctlHarmCalcLib
 			shortCircuitCurrent = new double[ 3 ];
 			for ( int k = 0; k < nPCC; k++ )
 			{
-				double demand = k == 0 ? Demand( calcMethod1, maxLoadDemand, linearLoad1, motorLoad1 ) : Demand( calcMethod2, maxLoadDemand2, linearLoad2, motorLoad2 );
+				double demand = Demand( k );
 				int q = k == 0 ? pulses1 : pulses2;
 				shortCircuitCurrent[ k ] = faultLevels[ k ] * 1.0e6 / ( Math.Sqrt( 3.0 ) * pccVolts[ k ] );
 				double loadCurrent = demand * 1000.0 / ( Math.Sqrt( 3.0 ) * pccVolts[ k ] );
@@ -448,12 +448,13 @@ namespace ctlHarmCalcLib
 			return !isUS ? 1 : ( isUtility || isHVGen ) ? 3 : 2;
 		}
 
-		/// <summary> The maximum load demand in kVA: as entered, or in "calculate" mode the linear
-		/// load, the motor load (hp converted as CalcHarmonics converts drive power) and the
-		/// drives' own input kVA.</summary>
-		private double Demand( bool calculate, double demand, double linear, double motor )
+		/// <summary> The maximum load demand in kVA at PCC k + 1 (PCC2 for k above 0): as entered,
+		/// or in "calculate" mode the linear load, the motor load (hp converted as CalcHarmonics
+		/// converts drive power) and the drives' own input kVA.</summary>
+		private double Demand( int k )
 		{
-			if ( !calculate ) return demand;
+			double linear = k == 0 ? linearLoad1 : linearLoad2, motor = k == 0 ? motorLoad1 : motorLoad2;
+			if ( !( k == 0 ? calcMethod1 : calcMethod2 ) ) return k == 0 ? maxLoadDemand : maxLoadDemand2;
 			double motorKW = isMetric ? motor : motor * 0.746 / 0.96;
 			return linear + motorKW + Math.Sqrt( 3.0 ) * driveVoltage * harmCurrentLV[ 1 ] / 1000.0;
 		}
@@ -561,6 +562,7 @@ namespace ctlHarmCalcLib
 			if ( bG54 ) ShowG54( orders );
 			if ( bIeee ) ShowIeee( orders );
 			if ( bIec ) ShowIec( orders );
+			dataGridView1.AutoResizeColumns( DataGridViewAutoSizeColumnsMode.AllCells );
 			dataGridView1.ClearSelection( );
 		}
 
@@ -622,7 +624,7 @@ namespace ctlHarmCalcLib
 			{
 				string pcc = isUS ? " " + ( k + 1 ) : "";
 				AddHeading( orders, rm.GetString( "StrIEEE2" ) + pcc );
-				AddRow( orders, rm.GetString( "StrIEEE3b" ), Single( k == 0 ? maxLoadDemand : maxLoadDemand2 ), true, false );
+				AddRow( orders, rm.GetString( "StrIEEE3b" ), Single( Demand( k ) ), true, false );
 				AddRow( orders, rm.GetString( "StrIEEE3a" ), Single( k == 0 ? pulses1 : pulses2 ), true, false );
 				AddRow( orders, rm.GetString( "StrIEEE4" ), Single( isc[ k ] ), true, false );
 				AddRow( orders, rm.GetString( "StrIEEE5" ), Single( rsc[ k ] ), true, false );
@@ -643,7 +645,7 @@ namespace ctlHarmCalcLib
 			for ( int i = 0; i < 4; i++ ) AddRow( orders, rm.GetString( "StrIEC" + ( 4 + i ) ), Row( t, i ), true, false );
 			if ( isUS )
 			{
-				for ( int k = 0; k < 3; k++ )
+				for ( int k = 0; k < IeeePccCount( ); k++ )
 				{
 					AddRow( orders, rm.GetString( "StrIEEE18" ) + ( k + 1 ), Row( t, 7 + k ), false, false );
 					AddRow( orders, rm.GetString( "StrIEC13" ) + ( k + 1 ), Row( t, 4 + k ), true, true );

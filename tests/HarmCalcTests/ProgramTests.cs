@@ -147,6 +147,9 @@ namespace HarmCalcTests
 				double[ ] lv = (double[ ])Field( c, "harmCurrentLV" );
 				if ( us ) Assert.True( lv[ 1 ] > 0 );
 				else Assert.Equal( 2 * 116.3, lv[ 1 ], 6 );
+				double rmsHV = (double)Field( c, "rmsCurrentHV" ), i1 = ( (double[ ])Field( c, "harmCurrentMVHV" ) )[ 1 ];
+				Assert.True( rmsHV > i1 );
+				Assert.Equal( Math.Sqrt( rmsHV * rmsHV - i1 * i1 ), (double)Field( c, "rmsHarmCurrentHV" ), 6 );
 				Assert.True( ( (ToolStripItem)Field( c, "tsbGraph" ) ).Enabled );
 
 				Click( c, "tsbGraph" );
@@ -159,6 +162,15 @@ namespace HarmCalcTests
 				Click( graph, "tsbTHDLV" );
 				if ( us ) Click( graph, "tsbPCC2" );
 				Assert.Equal( (double[ ])Field( c, us ? "harmVoltagePCC2" : "harmVoltagePCC" ), data( "waveformPlot1" ) );
+				if ( us ) return;
+
+				// "Up to 25th" sums the rms and THD to the 25th order.
+				object page = Field( c, "ctlHarmCalc1" );
+				Call( page, "rbNoHarmonics1_MouseClick", Field( page, "rbNoHarmonics1" ), new MouseEventArgs( MouseButtons.Left, 1, 5, 5, 0 ) );
+				Click( c, "tsbResults" );
+				lv = (double[ ])Field( c, "harmCurrentLV" );
+				Assert.Equal( Math.Sqrt( lv.Take( 26 ).Sum( x => x * x ) ), (double)Field( c, "rmsCurrentLV" ), 6 );
+				Assert.Equal( Math.Sqrt( lv.Skip( 2 ).Take( 24 ).Sum( x => x * x ) ) * 100 / lv[ 1 ], (double)Field( c, "nomCurrentTHD" ), 6 );
 			} );
 		}
 
@@ -235,9 +247,14 @@ namespace HarmCalcTests
 				Assert.Equal( new[ ] { rm.GetString( "StrExitCaption" ) }, Answering( f => f.Close( ), ( ) => Click( form, "menuItemFileNew" ) ) );
 				Assert.Equal( "", c.GetJobData( )[ 10 ] );
 				Assert.NotEqual( sys, Values( c, system ) );
+				// New clears to what the pages show, and hands the cleared demand on for the next save.
+				Assert.Equal( ( (TextBox)Field( page, "tbSubTransReact" ) ).Text, Field( c, "fSubTransReact" ).ToString( ) );
+				Assert.Equal( new object[ ] { 500.0, 6 }, new object[ ] { c.GetDemand( ), c.GetPulseNo( ) } );
 
 				Answering( FileOrNo( file ), ( ) => Assert.True( (bool)Call( form, "ReadHarmonicInfo" ) ) );
 				Assert.Equal( sys, Values( c, system ) );
+				// Saved before Results was visited: the file holds the container's 500 kVA.
+				Assert.Equal( 500.0, c.GetDemand( ) );
 				Assert.Equal( options, Values( c, "GetOptions" ) );
 				Assert.Equal( job, c.GetJobData( ) );
 				Assert.Equal( grid, c.GetGridData( ) );
