@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -64,19 +63,9 @@ namespace ctlHarmCalcLib
 		public ctlHarmCalc( )
         {
             InitializeComponent( );
-            // Mono raises no CurrentCellDirtyStateChanged, so the checks also run when an edit
-            // ends, and it stores a ticked box as a bool instead of its TrueValue or FalseValue.
-            // Its check box cell draws and toggles only a bool, so before each paint outside an
-            // edit its private editing bool (a Mono field; .NET has none) is set from "1"/"0".
-            FieldInfo tick = typeof( DataGridViewCheckBoxCell ).GetField( "editingCellFormattedValue", BindingFlags.NonPublic | BindingFlags.Instance );
-            dataGridView1.CellEndEdit += new DataGridViewCellEventHandler( dataGridView1_CurrentCellDirtyStateChanged );
-            dataGridView1.CellValueChanged += ( s, e ) => { if ( e.RowIndex >= 0 && dataGridView1[ e.ColumnIndex, e.RowIndex ].Value is bool b ) dataGridView1[ e.ColumnIndex, e.RowIndex ].Value = b ? "1" : "0"; };
-            dataGridView1.CellPainting += ( s, e ) => { if ( tick != null && e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.Value is string v && dataGridView1[ e.ColumnIndex, e.RowIndex ] is DataGridViewCheckBoxCell c && !c.IsInEditMode ) { tick.SetValue( c, v == "1" ); c.EditingCellValueChanged = true; } };
-            // Mono raises TextChanged for a combo text that is not listed without storing it in the
-            // control, so setting the listed text stored before raises nothing; each change is stored.
-            FieldInfo stored = Type.GetType( "Mono.Runtime" ) != null ? typeof( Control ).GetField( "text", BindingFlags.NonPublic | BindingFlags.Instance ) : null;
-            foreach ( ComboBox cb in new ComboBox[ ] { tbPrimary, cbDriveVoltage } )
-                cb.TextChanged += ( s, e ) => { if ( stored != null ) stored.SetValue( s, ( (ComboBox)s ).Text ); };
+            // Where Mono differs: the drive grid's checks and tick boxes, and the combo texts.
+            MonoMends.DriveGrid( dataGridView1, dataGridView1_CurrentCellDirtyStateChanged );
+            MonoMends.ComboTexts( tbPrimary, cbDriveVoltage );
 
             // While bInitialising is true, the TextChanged handlers only update labels and raise
             // no events, so the host is not notified during setup.
