@@ -533,9 +533,7 @@ namespace ctlHarmCalcLib
 			dataGridView1.Rows.Clear( );
 			dataGridView1.Columns.Clear( );
 			dataGridView1.Columns.Add( "colLabel", "" );
-			dataGridView1.Columns[ 0 ].Width = 250;
 			foreach ( int h in orders ) dataGridView1.Columns.Add( "col" + h, h.ToString( ) );
-			for ( int i = 1; i < dataGridView1.Columns.Count; i++ ) dataGridView1.Columns[ i ].Width = 55;
 			string a = isHarmonics25 ? "" : "a";
 			AddHeading( orders, rm.GetString( "StrBasic1" ) );
 			AddRow( orders, rm.GetString( "StrBasic2" ), harmCurrentLV, true, false );
