@@ -360,7 +360,7 @@ namespace CTHarmonicCalculator
                 }
                 saveShortFileName = saveFileName.Substring(intPosA, saveFileName.Length - intPosA - 4);
 
-                FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open);
+                FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read);
                 if (bIsUSA)
                 {
                     bool bSpecIsCapacity = false;
@@ -664,9 +664,10 @@ namespace CTHarmonicCalculator
             this.menuItemFileSave.Enabled = true;
             this.menuItemFileSaveAs.Enabled = true;
             // The control is cleared before the file dialog opens, so a cancelled or failed open
-            // leaves the form cleared.
+            // leaves the form cleared. Save then asks for a name rather than writing the cleared
+            // form over the last file.
             ctlHarmCalcContainer1.ClearSystemInfo();
-            ReadHarmonicInfo();
+            if (!ReadHarmonicInfo()) saveFileName = null;
         }
 
         private void menuItemFileSave_Click(object sender, EventArgs e)

@@ -184,11 +184,12 @@ namespace ctlHarmCalcLib
             // "EUR" is returned if the file cannot be read or has no usertype element. A usertype
             // element with no id attribute yields null instead.
             string usertype="EUR"; //allows for a rogue file edit
+            FileStream fs = null;
             try
             {
-                // OpenOrCreate with Read access throws if the file is absent, so a missing file
-                // drops into the catch below rather than creating an empty one.
-                FileStream fs = new FileStream("harmdrives.xml", FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
+                // OpenOrCreate creates an empty file where there is none. Reading an empty or
+                // malformed file throws into the catch below, which closes it.
+                fs = new FileStream("harmdrives.xml", FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
                 XmlReader reader = XmlReader.Create(fs);
                 reader.MoveToContent();
                 while (reader.Read())
@@ -202,7 +203,7 @@ namespace ctlHarmCalcLib
                 fs.Close();
                 reader.Close();
             }
-            catch { usertype = "EUR"; } //default in case of file error
+            catch { usertype = "EUR"; if (fs != null) fs.Close(); } //default in case of file error
             return usertype;
         }
 
@@ -816,9 +817,13 @@ namespace ctlHarmCalcLib
                     {
                         // At 50% load or below, the interpolation runs between the low-load (NL)
                         // data at 0% and the 50% (HL) data. For example, at 25% load each gets a
-                        // weight of 0.5. Unlike the branch above, this branch never applies the
-                        // power/ratedPower adjustment.
+                        // weight of 0.5. The power/ratedPower adjustment applies as in the branch
+                        // above, so the current does not jump where the load crosses 50%.
                         harmCurrentLV[i] = (harmArrayHL[i] * (percentLoad / 50.0) + harmArrayNL[i] * (1.0 - (percentLoad / 50.0))) * qtyDrives * pulseFilter[(noPulses / 6) - 1, i] * (percentDuty / 100.0) * xformRatio;
+                        if (power > 0.0 && ratedPower > 0.0)
+                        {
+                            harmCurrentLV[i] = harmCurrentLV[i] * power / ratedPower; //adjust for actual drive power
+                        }
                     }
                     else
                     {

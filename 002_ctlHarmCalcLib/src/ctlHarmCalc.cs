@@ -625,7 +625,7 @@ namespace ctlHarmCalcLib
             tbPrimary.Enabled = false;
             labelPrimary.Enabled = false;
 
-            // ShowDefaultLevel still parses tbPrimary, even though the PCC2 default of 10 does not
+            // ShowDefaultLevel still reads tbPrimary, even though the PCC2 default of 10 does not
             // depend on it.
             ShowDefaultLevel( false );
 			labPCC2Level.Text = tbFaultLevel.Text + " MVA";
@@ -638,7 +638,9 @@ namespace ctlHarmCalcLib
 		/// <param name="bMV">  true to MV. </param>
 		private void ShowDefaultLevel( bool bMV )
         {
-            double primaryVoltage = Double.Parse( tbPrimary.Text );
+            // An empty or unreadable primary parses as 0 and so gets the default of any other value.
+            double primaryVoltage;
+            Double.TryParse( tbPrimary.Text, out primaryVoltage );
             double defaultLevel = 0.0;
             if ( bMV )
             {
@@ -869,8 +871,11 @@ namespace ctlHarmCalcLib
         /// </summary>
         private void CalculateEstimatedFaultLevel()
         {
-            Double genRating = Double.Parse( tbGeneratorRating.Text );
-            Double subTrans = Double.Parse( tbSubTransReact.Text );
+            // While either box is empty or unreadable the estimate keeps its last value; the box's
+            // own handler recalculates once it holds a number.
+            Double genRating, subTrans;
+            if ( !Double.TryParse( tbGeneratorRating.Text, out genRating ) || !Double.TryParse( tbSubTransReact.Text, out subTrans ) )
+                return;
             // Estimated fault level is rating times 100 divided by sub-transient reactance in
             // percent. For example, 10 MVA at 20 gives 50 MVA. A reactance of 0 gives infinity,
             // not an exception, because the division is in double.
@@ -1018,38 +1023,38 @@ namespace ctlHarmCalcLib
                 s5.Trim( );
                 if ( s5 == "" )
                     s5 = "0";
-                // Loading stops at the first entry whose quantity is 0 instead of skipping it.
-                // This keeps the grid row index equal to i, and it also drops the blank trailing
-                // entry that GetGridData writes for the grid's new-row line (",,,,0,0,0,0,").
+                // An entry whose quantity is 0 is skipped, and the later entries still load. This
+                // also drops the blank trailing entry that GetGridData writes for the grid's new-row
+                // line (",,,,0,0,0,0,").
                 if ( int.Parse( s5 ) == 0 )
-                    break;
+                    continue;
                              
-                dataGridView1.Rows.Add( );
-                dataGridView1.Rows[ i ].Cells[ "Column1" ].Value = s;
-                dataGridView1.Rows[ i ].Cells[ "Column2" ].Value = s2;
-                dataGridView1.Rows[ i ].Cells[ "Column3" ].Value = s3;
-                dataGridView1.Rows[ i ].Cells[ "Column4" ].Value = s4;
-                dataGridView1.Rows[ i ].Cells[ "Column5" ].Value = s5;
+                int r = dataGridView1.Rows.Add( );
+                dataGridView1.Rows[ r ].Cells[ "Column1" ].Value = s;
+                dataGridView1.Rows[ r ].Cells[ "Column2" ].Value = s2;
+                dataGridView1.Rows[ r ].Cells[ "Column3" ].Value = s3;
+                dataGridView1.Rows[ r ].Cells[ "Column4" ].Value = s4;
+                dataGridView1.Rows[ r ].Cells[ "Column5" ].Value = s5;
 
                 int index6 = driveData[ i ].IndexOf( ",", index5 + 1 );
                 s = driveData[ i ].Substring( index5 + 1, index6 - index5 - 1 );
-                dataGridView1.Rows[ i ].Cells[ "Column6" ].Value = s;
+                dataGridView1.Rows[ r ].Cells[ "Column6" ].Value = s;
 
                 int index7 = driveData[ i ].IndexOf( ",", index6 + 1 );
                 s = driveData[ i ].Substring( index6 + 1, index7 - index6 - 1 );
-                dataGridView1.Rows[ i ].Cells[ "Column7" ].Value = s;
+                dataGridView1.Rows[ r ].Cells[ "Column7" ].Value = s;
 
                 int index8 = driveData[ i ].IndexOf( ",", index7 + 1 );
                 s = driveData[ i ].Substring( index7 + 1, index8 - index7 - 1 );
                 // An empty reactor flag becomes "0" to match the check box column's FalseValue.
                 if ( s == "" )
                     s = "0";
-                dataGridView1.Rows[ i ].Cells[ "Column8" ].Value = s;
+                dataGridView1.Rows[ r ].Cells[ "Column8" ].Value = s;
 
                 // Column9 takes everything after the eighth comma, so it is the only field that
                 // may itself contain commas.
                 s = driveData[ i ].Substring( index8 + 1 );
-                dataGridView1.Rows[ i ].Cells[ "Column9" ].Value = s;
+                dataGridView1.Rows[ r ].Cells[ "Column9" ].Value = s;
             }
 
             // Rows.Clear above already raised RowsRemoved with the old rows. This refill shows the
@@ -1066,6 +1071,11 @@ namespace ctlHarmCalcLib
 			bool isMismatch = false;
 
             lbDrives.Items.Clear( );
+			// The list stays empty while the drive voltage is empty or not a whole number. Entering
+			// one refills it.
+			int driveVolts;
+			if ( !int.TryParse( cbDriveVoltage.Text, out driveVolts ) )
+				return;
             for ( int i = 0; i < dataGridView1.RowCount; i++ )
             {
 				string drive = ( string ) dataGridView1.Rows[ i ].Cells[ "Column1" ].Value;
@@ -1091,8 +1101,6 @@ namespace ctlHarmCalcLib
 					// only the entries added so far, and the mismatch flag is left unchanged.
 					return;
 				}
-
-				double driveVolts = int.Parse( cbDriveVoltage.Text );
 
 				if ( i1 > 0 )
 				{
@@ -1335,8 +1343,11 @@ namespace ctlHarmCalcLib
 			bool err = false;
             bool is50hz = rbFrequency1.Checked;
             // The reactor values depend on drive voltage and frequency. For this reason,
-            // CalcReactance reruns this method after either of them changes.
-            double voltage = double.Parse(cbDriveVoltage.Text);
+            // CalcReactance reruns this method after either of them changes. Without a readable
+            // drive voltage the cell keeps its value until one is entered.
+            double voltage;
+            if ( !double.TryParse( cbDriveVoltage.Text, out voltage ) )
+                return;
             
             CalcHarmonics harm1 = new CalcHarmonics(drive, model, voltage, is50hz);
             harm1.GetReactorValues( drive, model, ref reactorsOk, ref reactorsTry, ref try1, ref try2, ref err );
@@ -1368,9 +1379,9 @@ namespace ctlHarmCalcLib
 		{
 			// Mono enters the current cell while the constructor refills the drive lists.
 			if ( bInitialising ) return;
-			// Entering the drive or model cell always resets effect, Column4, quantity, Column6
-			// and Column7 to Normal, 6, 1, 100, 100, even on a row that is already filled. An
-			// empty drive is set to the first listed drive.
+			// Entering the drive or model cell of a row without a drive sets the first listed drive
+			// and the defaults Normal, 6, 1, 100, 100 for effect, Column4, quantity, Column6 and
+			// Column7. A filled row keeps its entries.
 			if ( dataGridView1.CurrentCell.ColumnIndex == 0 || dataGridView1.CurrentCell.ColumnIndex == 1 )
 			{
 				DataGridViewComboBoxColumn show = dataGridView1.Columns[ 0 ] as DataGridViewComboBoxColumn;
@@ -1379,13 +1390,15 @@ namespace ctlHarmCalcLib
 				{
 					drvname = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value;
 					if ( drvname == null || drvname == "" )
+					{
 						drvname = show.Items[ 0 ].ToString( );
-					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value = drvname;
-					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column3" ].Value = "Normal";
-					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column4" ].Value = "6";
-					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column5" ].Value = "1";
-					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column6" ].Value = "100";
-					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column7" ].Value = "100";
+						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value = drvname;
+						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column3" ].Value = "Normal";
+						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column4" ].Value = "6";
+						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column5" ].Value = "1";
+						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column6" ].Value = "100";
+						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column7" ].Value = "100";
+					}
 				}
 				catch
 				{

@@ -50,7 +50,7 @@ namespace ctlHarmCalcLib
 		public event EnableMenuItemEventHandler PrintEnable;
 		public event EnableMenuItemEventHandler OptionsEnable;
 
-		private static bool bHelpLoaded = false;
+		private bool bHelpLoaded = false;
 
 		private string userType;
 		private bool isUtility;
@@ -586,8 +586,8 @@ namespace ctlHarmCalcLib
 			rectHarm15 = new Rectangle(950, 0, 49, smallHeight);
 			rectHarm16 = new Rectangle(1000, 0, 49, smallHeight);
 			rectHarm17 = new Rectangle(1050, 0, 49, smallHeight);
-			// bHelpLoaded is static but dlgHelp belongs to the instance. Resetting it here makes
-			// each new container create its own dialog on the first Help click.
+			// bHelpLoaded belongs to the instance, as dlgHelp does, so each container creates its
+			// own dialog on the first Help click.
 			bHelpLoaded = false;
 			bInitialising = false;
 		}
@@ -849,7 +849,7 @@ namespace ctlHarmCalcLib
 			}
 			if (ctlHarmCalcResults1.isIeeeSet())
 			{
-				double[,] dIeeeTable = new double[19,50];
+				double[,] dIeeeTable = new double[21,50];
 				ctlHarmCalcResults1.GetIeeeHarmonics(ref rsc, ref shortCircuitCurrent, ref dIeeeTable);
 				for (int i = 0; i < 21; i++)
 				{
@@ -1746,7 +1746,7 @@ namespace ctlHarmCalcLib
 				{
 					if (!bInitialising)
 					{
-						if (secVoltsPCC2 == 0.0)
+						if (sccPCC2 == 0.0)
 						{
 							MessageBox.Show(rm.GetString("StrError7"));
 							return;
@@ -1790,6 +1790,14 @@ namespace ctlHarmCalcLib
 				}
 				if (calcMethodPCC2 == 2)	// Short circuit current:
 				{
+					if (!bInitialising)
+					{
+						if (sccPCC2 == 0.0)
+						{
+							MessageBox.Show(rm.GetString("StrError7"));
+							return;
+						}
+					}
 					B2 = 1000000.0/(sccPCC2 * secVoltsPCC2 * (Math.Sqrt(3)));
 				}
 				if (calcMethodPCC2 != 0)
@@ -2156,7 +2164,7 @@ namespace ctlHarmCalcLib
 				// type, then for US an extra field, then the field read into intSubstr, then three
 				// more, the last running to the end of the string. Records must follow this
 				// layout. With too few commas, IndexOf returns -1 and Substring throws. A
-				// non-integer in a parsed field makes int.Parse throw. A comma inside the name
+				// non-number in a parsed field makes its Parse throw. A comma inside the name
 				// shifts every later field.
 				int num = driveData.Length;
 				for (int i = 0; i < num; i++)
@@ -2178,21 +2186,22 @@ namespace ctlHarmCalcLib
 					{
 						int temp6 = driveData[i].IndexOf(",", temp4+1);
 						appSubstr = driveData[i].Substring(temp4+1, temp6-temp4-1);
-						appSubstr.Trim();
+						appSubstr = appSubstr.Trim();
 						if (appSubstr == "") appSubstr = "0";
 						temp5 = driveData[i].IndexOf(",", temp6+1);
 						intSubstr = driveData[i].Substring(temp6+1, temp5-temp6-1);
-						intSubstr.Trim();
+						intSubstr = intSubstr.Trim();
 						if (intSubstr == "") intSubstr = "0";
 						// A US row is printed only if at least one of these two fields is
-						// non-zero. Other versions need the intSubstr field to be non-zero.
-						if (int.Parse(intSubstr) ==0 && int.Parse(appSubstr) == 0) continue;
+						// non-zero. Other versions need the intSubstr field to be non-zero. The
+						// US power (appSubstr) may be fractional.
+						if (int.Parse(intSubstr) ==0 && double.Parse(appSubstr) == 0) continue;
 					}
 					else
 					{
 						temp5 = driveData[i].IndexOf(",", temp4+1);
 						intSubstr = driveData[i].Substring(temp4+1, temp5-temp4-1);
-						intSubstr.Trim();
+						intSubstr = intSubstr.Trim();
 						if (intSubstr == "") intSubstr = "0";
 						if (int.Parse(intSubstr) == 0) continue;
 					}
@@ -2491,6 +2500,9 @@ namespace ctlHarmCalcLib
 				e.HasMorePages = true;
 				pageNo += 1;
 			}
+			normalFont.Dispose();
+			fillBrush.Dispose();
+			blackPen.Dispose();
 		}
 
 		/// <summary>
@@ -2684,6 +2696,8 @@ namespace ctlHarmCalcLib
 				FeedLine();
 				pPos = pPos + smallHeight;
 			}
+			greyBrush.Dispose();
+			whiteBrush.Dispose();
 		}
 
 		/// <summary>
@@ -2727,6 +2741,8 @@ namespace ctlHarmCalcLib
 			}
 			g.DrawString(value5.ToString("##0.00"), bBold? smallBoldFont: smallFont2, Brushes.Black, rectHarm2, stringFormat);
 			pPos = pPos + smallHeight;
+			greyBrush.Dispose();
+			whiteBrush.Dispose();
 		}
 
 		/// <summary>

@@ -81,7 +81,7 @@ namespace ctlHarmCalcLib
         private bool isMetric;
         /// <summary>
         /// When true, dataGridView1_RowsAdded leaves added rows untouched. SetGridData sets it
-        /// before reloading the grid.
+        /// while it reloads the grid.
         /// </summary>
         private bool bCopyGrid;
 
@@ -353,15 +353,18 @@ namespace ctlHarmCalcLib
             labEstFL.Hide();
             labGenPCC2.Hide();
             labGenDistro.Hide();
+            labGenSec.Hide();
             labCableUtility.Show();
             labCableUser.Show();
             labCableGen.Hide();
+            tbCable1.Show();
             tbCable2.Show();
 
             tbGeneratorRating.Text = "10.00";
             tbSubTransReact.Text = "20";
             groupBox2.Enabled = true;
             groupBox3.Enabled = false;
+            groupBox5.Enabled = true;
             CalculateEstimatedFaultLevel();
 
             bmUtilityNoReactor.Show();
@@ -705,9 +708,9 @@ namespace ctlHarmCalcLib
         }
 
         /// <summary>
-        /// Rebuilds both cbSecPCC1 and cbGenSec from the kV list for the selected frequency,
-        /// whatever the source. Entry 1 becomes the selection, which is "11" at 50 Hz and "4.16" at
-        /// 60 Hz.
+        /// Rebuilds cbSecPCC1 from the kV list for the selected frequency, and cbGenSec too unless
+        /// an LV generator, whose output is in volts, is selected. Entry 1 becomes the selection,
+        /// which is "11" at 50 Hz and "4.16" at 60 Hz.
         /// </summary>
         private void SetSecondaryVoltageList()
         {
@@ -718,18 +721,21 @@ namespace ctlHarmCalcLib
             else
                 secondary = secondary60Hz;
             cbSecPCC1.Items.Clear();
-            cbGenSec.Items.Clear();
+            if (!rbSource3.Checked)
+                cbGenSec.Items.Clear();
             for (int i = 0; i < 10; i++)
             {
                 if (secondary[i] == "0")
                     break;
                 cbSecPCC1.Items.Add(secondary[i]);
-                cbGenSec.Items.Add(secondary[i]);
+                if (!rbSource3.Checked)
+                    cbGenSec.Items.Add(secondary[i]);
             }
             // Setting Text raises the TextChanged handlers, which notify the host unless
             // bInitialising is set.
             cbSecPCC1.Text = secondary[1];
-            cbGenSec.Text = secondary[1];
+            if (!rbSource3.Checked)
+                cbGenSec.Text = secondary[1];
         }
 
         /// <summary>
@@ -975,39 +981,36 @@ namespace ctlHarmCalcLib
                 paramQty.Trim();
                 if (paramQty == "")
                     paramQty = "0";
-                // Loading stops at the first row whose power and qty are both zero, and any
-                // entries after it are ignored. Both fields go through int.Parse here, so text
-                // such as "7.5" throws FormatException.
-                if (int.Parse(paramHp) == 0 && int.Parse(paramQty) == 0)
-                    break;
-                // Rows[i] is the row just added only because the grid was cleared first and the
-                // loop stops, not skips, at a zero row. A skipped row would shift every later
-                // index.
-                dataGridView1.Rows.Add();
-                dataGridView1.Rows[i].Cells["Column1"].Value = paramType;
-                dataGridView1.Rows[i].Cells["Column2"].Value = paramNo;
-                dataGridView1.Rows[i].Cells["Column3"].Value = paramRating;
-                dataGridView1.Rows[i].Cells["Column4"].Value = paramPulses;
+                // A row whose power and qty are both zero is skipped, and the later entries still
+                // load. A Generic drive's power may be fractional, such as 7.5.
+                if (double.Parse(paramHp) == 0 && double.Parse(paramQty) == 0)
+                    continue;
+                int row = dataGridView1.Rows.Add();
+                dataGridView1.Rows[row].Cells["Column1"].Value = paramType;
+                dataGridView1.Rows[row].Cells["Column2"].Value = paramNo;
+                dataGridView1.Rows[row].Cells["Column3"].Value = paramRating;
+                dataGridView1.Rows[row].Cells["Column4"].Value = paramPulses;
                 // Generic rows keep power and blank out qty, load and duty; all other types do the
                 // reverse. The two-space blanks are trimmed to "" by GetGridData and then read as
                 // "0".
-                dataGridView1.Rows[i].Cells["Column5"].Value = (paramType == "Generic") ? paramHp : "  ";
-                dataGridView1.Rows[i].Cells["Column6"].Value = (paramType == "Generic") ? "  " : paramQty;
+                dataGridView1.Rows[row].Cells["Column5"].Value = (paramType == "Generic") ? paramHp : "  ";
+                dataGridView1.Rows[row].Cells["Column6"].Value = (paramType == "Generic") ? "  " : paramQty;
                 nInd6 = driveData[i].IndexOf(",", nInd5 + 1);
                 paramLevel = driveData[i].Substring(nInd5 + 1, nInd6 - nInd5 - 1);
-                dataGridView1.Rows[i].Cells["Column7"].Value = (paramType == "Generic") ? "  " : paramLevel;
+                dataGridView1.Rows[row].Cells["Column7"].Value = (paramType == "Generic") ? "  " : paramLevel;
                 nInd7 = driveData[i].IndexOf(",", nInd6 + 1);
                 paramPct = driveData[i].Substring(nInd6 + 1, nInd7 - nInd6 - 1);
                 if (paramPct == "") paramPct = "0";
-                dataGridView1.Rows[i].Cells["Column8"].Value = (paramType == "Generic") ? "  " : paramPct;
+                dataGridView1.Rows[row].Cells["Column8"].Value = (paramType == "Generic") ? "  " : paramPct;
                 nInd8 = driveData[i].IndexOf(",", nInd7 + 1);
                 paramReactor = driveData[i].Substring(nInd7 + 1, nInd8 - nInd7 - 1);
                 if (paramReactor == "") paramReactor = "0";
-                dataGridView1.Rows[i].Cells["Column9"].Value = paramReactor;
+                dataGridView1.Rows[row].Cells["Column9"].Value = paramReactor;
                 paramReact = driveData[i].Substring(nInd8 + 1);
-                dataGridView1.Rows[i].Cells["Column10"].Value = paramReact;
+                dataGridView1.Rows[row].Cells["Column10"].Value = paramReact;
             }
             dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            bCopyGrid = false;
             FillDriveListbox();
             // bInitialising is cleared here even though this method never sets it.
             bInitialising = false;
@@ -1015,8 +1018,8 @@ namespace ctlHarmCalcLib
 
         /// <summary>
         /// Shows the utility diagram and both PCC groups. The host gets SourceChanged(1) first,
-        /// then the PCC1 basis and both cable lengths. These parses are not inside a try block, so
-        /// both cable boxes must hold numbers.
+        /// then the PCC1 basis and both cable lengths. A cable box that is empty or does not hold a
+        /// number is not sent, as its TextChanged handler sends nothing for it.
         /// </summary>
         private void rbSource1_MouseClick(object sender, MouseEventArgs e)
         {
@@ -1087,10 +1090,8 @@ namespace ctlHarmCalcLib
             if (rbPCC11.Checked)
             {
                 CalcMethodChangedPCC1.Invoke(0);
-                tbFaultLevel1.Text.Trim();
-                if (tbFaultLevel1.Text != "")
-                    xxx = double.Parse(tbFaultLevel1.Text);
-                else
+                // An empty, blank or unreadable box counts as 0.
+                if (!double.TryParse(tbFaultLevel1.Text, out xxx))
                     xxx = 0;
                 FaultLevelChangedPCC1.Invoke(xxx);
             }
@@ -1102,11 +1103,11 @@ namespace ctlHarmCalcLib
             {
                 CalcMethodChangedPCC1.Invoke(2);
             }
-            xxx = double.Parse(tbCable1.Text);
-            CableLen1Changed.Invoke(xxx);
+            if (double.TryParse(tbCable1.Text, out xxx))
+                CableLen1Changed.Invoke(xxx);
 
-            xxx = double.Parse(tbCable2.Text);
-            CableLen2Changed.Invoke(xxx);
+            if (double.TryParse(tbCable2.Text, out xxx))
+                CableLen2Changed.Invoke(xxx);
         }
 
         /// <summary>
@@ -1141,8 +1142,7 @@ namespace ctlHarmCalcLib
 
             labSecPCC1.Hide();
             labSecPCC2.Show();
-            if (rbPCC13.Checked)
-                labSccPCC1.Show();
+            labSccPCC1.Hide();
             if (rbPCC23.Checked)
                 labSccPCC2.Show();
             labGenOutput.Text = rm.GetString("StrGenOutputHV");
@@ -1293,9 +1293,10 @@ namespace ctlHarmCalcLib
         }
 
         /// <summary>
-        /// The event goes first. The list rebuild then resets cbSecPCC1 and cbGenSec, whose
-        /// handlers send their own events. Reactances are then recalculated for the new frequency.
-        /// cbSecPCC2 is not touched by the rebuild, so the drive voltage label keeps its value.
+        /// The event goes first. The list rebuild then resets cbSecPCC1 and, unless an LV generator
+        /// is selected, cbGenSec, whose handlers send their own events. Reactances are then
+        /// recalculated for the new frequency. cbSecPCC2 is not touched by the rebuild, so the drive
+        /// voltage label shows it again, or the LV generator's output.
         /// </summary>
         private void rbFrequency1_MouseClick(object sender, MouseEventArgs e)
         {
@@ -1304,7 +1305,7 @@ namespace ctlHarmCalcLib
             FrequencyChanged.Invoke(true);
             SetSecondaryVoltageList();
             CalcReactance();
-            labDriveVolts.Text = cbSecPCC2.Text + " V";
+            labDriveVolts.Text = (rbSource3.Checked ? cbGenSec.Text : cbSecPCC2.Text) + " V";
         }
 
         private void rbFrequency2_MouseClick(object sender, MouseEventArgs e)
@@ -1314,7 +1315,7 @@ namespace ctlHarmCalcLib
             FrequencyChanged.Invoke(false);
             SetSecondaryVoltageList();
             CalcReactance();
-            labDriveVolts.Text = cbSecPCC2.Text + " V";
+            labDriveVolts.Text = (rbSource3.Checked ? cbGenSec.Text : cbSecPCC2.Text) + " V";
         }
 
         /// <summary>
@@ -1341,11 +1342,9 @@ namespace ctlHarmCalcLib
             labSccPCC1.Visible = false;
             CalcMethodChangedPCC1.Invoke(0);
             
-            tbFaultLevel1.Text.Trim();
+            // An empty, blank or unreadable box counts as 0.
             double xxx;
-            if (tbFaultLevel1.Text != "")
-                xxx = double.Parse(tbFaultLevel1.Text);
-            else
+            if (!double.TryParse(tbFaultLevel1.Text, out xxx))
                 xxx = 0;
             FaultLevelChangedPCC1.Invoke(xxx);
         }
@@ -1423,11 +1422,9 @@ namespace ctlHarmCalcLib
             labSccPCC2.Visible = false;
             CalcMethodChangedPCC2.Invoke(0);
 
-            tbFaultLevel2.Text.Trim();
+            // An empty, blank or unreadable box counts as 0.
             double xxx;
-            if (tbFaultLevel2.Text != "")
-                xxx = double.Parse(tbFaultLevel2.Text);
-            else
+            if (!double.TryParse(tbFaultLevel2.Text, out xxx))
                 xxx = 0;
             FaultLevelChangedPCC2.Invoke(xxx);
         }
@@ -1563,7 +1560,7 @@ namespace ctlHarmCalcLib
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            labRatingPCC1.Text = tbRating1.Text + " MVA";
+            labRatingPCC1.Text = tbRating1.Text + " kVA";
             if (!bInitialising)
                 XfrmrRatingChangedPCC1.Invoke(temp);
         }
@@ -1819,13 +1816,15 @@ namespace ctlHarmCalcLib
 
         /// <summary>
         /// The estimated fault level in MVA is the rating × 100 / xd". A reactance of 0 gives
-        /// Infinity through double division, not an exception. Both boxes must parse, because
-        /// nothing here catches a FormatException.
+        /// Infinity through double division, not an exception. While either box is empty or
+        /// unreadable the estimate keeps its last value; the box's own handler recalculates once
+        /// it holds a number.
         /// </summary>
         private void CalculateEstimatedFaultLevel()
         {
-            double gRating = double.Parse(tbGeneratorRating.Text);
-            double gPctSubTRating = double.Parse(tbSubTransReact.Text);
+            double gRating, gPctSubTRating;
+            if (!double.TryParse(tbGeneratorRating.Text, out gRating) || !double.TryParse(tbSubTransReact.Text, out gPctSubTRating))
+                return;
             double pctvalue = Math.Round((gRating * 100 / gPctSubTRating), 2);
             if (!bInitialising)
                 EstimatedFaultLevelChanged.Invoke(pctvalue);
@@ -1881,8 +1880,8 @@ namespace ctlHarmCalcLib
         }
 
         /// <summary>
-        /// Rows with a blank model are skipped. Generic rows are counted by their power in whole
-        /// HP, and other rows by their qty. Any value that does not parse returns early, leaving
+        /// Rows with a blank model are skipped. Generic rows are counted by their power in HP, which
+        /// may be fractional, and other rows by their qty. Any value that does not parse returns early, leaving
         /// the list part-filled and the mismatch flag unchanged.
         /// </summary>
         private void FillDriveListbox()
@@ -1897,7 +1896,7 @@ namespace ctlHarmCalcLib
                     dModel  = "";
                 if (dModel.Trim() == "")
                     continue;
-                int dQty = 0;
+                double dQty = 0;
                 string drHp, drQ;
                 if (dType == "Generic")
                 {
@@ -1908,7 +1907,7 @@ namespace ctlHarmCalcLib
                         {
                             drHp = "0";
                         }
-                        dQty = int.Parse(drHp);
+                        dQty = double.Parse(drHp);
                     }
                     catch
                     {
@@ -1948,8 +1947,9 @@ namespace ctlHarmCalcLib
                 }
                 if (dQty > 0)
                 {
-                    // "#00" pads to at least two digits, so 2 gives "02" and 150 gives "150".
-                    string l = (dType == "Generic") ? dQty.ToString("#00") + "HP  " + dModel :
+                    // "#00" pads to at least two digits, so 2 gives "02" and 150 gives "150"; a
+                    // fractional power keeps its decimals, so 0.5 gives "00.5".
+                    string l = (dType == "Generic") ? dQty.ToString("#00.##") + "HP  " + dModel :
                         dQty.ToString("#00") + "  " + dModel;
                     CalcHarmonics xCalc = new CalcHarmonics(dType, dModel,
                         secVoltage, false);
@@ -1983,8 +1983,8 @@ namespace ctlHarmCalcLib
 
         /// <summary>
         /// Normal duty takes the supply reactor rating, and any other duty takes the HVDC one. An
-        /// unticked box writes "0". The voltage parse is not guarded, so a non-numeric voltage
-        /// throws here.
+        /// unticked box writes "0". Without a readable supply voltage the cell keeps its value
+        /// until one is entered.
         /// </summary>
         private void DisplayReactanceValue(bool isChecked, int row)
         {
@@ -2001,11 +2001,11 @@ namespace ctlHarmCalcLib
             double secVoltage;
             if (rbSource3.Checked)
             {
-                secVoltage = double.Parse(cbGenSec.Text);
+                if (!double.TryParse(cbGenSec.Text, out secVoltage)) return;
             }
             else	// rbSource1/2 checked
             {
-                secVoltage = double.Parse(cbSecPCC2.Text);
+                if (!double.TryParse(cbSecPCC2.Text, out secVoltage)) return;
             }
             CalcHarmonics xxCalc = new CalcHarmonics(driveType, driveModel, secVoltage, Frequency);
             xxCalc.GetReactorValues(driveType, driveModel, ref aHvdcRating, ref aSuppRating, ref aSuppReact, ref aHvdcReact, ref missingReactor);

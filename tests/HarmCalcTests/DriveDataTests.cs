@@ -74,6 +74,13 @@ namespace HarmCalcTests
 			half.GetBasicCalculatedData( ref lv50, ref mv50, ref v50, ref rms, ref rmsHarm, ref rmsHV, ref thdI, ref thdV );
 			Assert.InRange( lv50[ 1 ], 40, 70 );
 			Assert.True( thdI > 47 );
+
+			// At half load too the fundamental follows the drive's power over its rating: 100 hp is 77.7 kW of 75.
+			double[ ] lv100hp = new double[ 50 ];
+			CalcHarmonics power = new CalcHarmonics( "Drive HVAC", "HV001", 400, 6, 1, 50, 100, 0, true, true, true, 10, 11, 100, false );
+			Assert.True( power.GetHarmonicData( ) );
+			power.GetBasicCalculatedData( ref lv100hp, ref mv50, ref v50, ref rms, ref rmsHarm, ref rmsHV, ref thdI, ref thdV );
+			Assert.Equal( lv50[ 1 ] * 100 * 0.746 / 0.96 / 75, lv100hp[ 1 ], 6 );
 		}
 	}
 }

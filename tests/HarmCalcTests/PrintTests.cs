@@ -105,7 +105,8 @@ namespace HarmCalcTests
 			// A utility with the fault levels entered at PCC1 (13.2 kV) and PCC2 (480 V).
 			c.SetUSSystemInfo( true, false, false, false, false, 0, 0, 0, 0, 0, 2500, 1500, 6, 5, 13.2, 480, 0, 0, 100, 100,
 				2000, 500, 0, 0, 0, 0, true, true, 6, 6, 0, 0, 50, 30 );
-			c.SetGridData( new[ ] { "Drive HVAC,HV002,Normal,6,0,2,100,100,0,0" } );
+			// A Generic drive is sized by its power, which may be fractional.
+			c.SetGridData( new[ ] { "Drive HVAC,HV002,Normal,6,0,2,100,100,0,0", "Generic,GEN6P,Normal,6,0.5,0,0,0,0,0" } );
 			List<string> pages = Print( c, "tsbIeee" );
 			// Sections not set count as done from page 1 on.
 			Assert.Equal( new[ ] { "G54 IEC ", "G54 IEC ", "G54 IEEE2 IEC ", "G54 IEEE3 IEC ", "end" }, pages );

@@ -42,6 +42,12 @@ namespace HarmCalcTests
 			( (ToolStripItem)Field( o, item ) ).PerformClick( );
 		}
 
+		/// <summary> A click on one of a system page's radio buttons, which react to MouseClick only.</summary>
+		static void Mouse( object page, string button )
+		{
+			Call( page, button + "_MouseClick", Field( page, button ), new MouseEventArgs( MouseButtons.Left, 1, 5, 5, 0 ) );
+		}
+
 		/// <summary> The values a Get method with only ref parameters hands back.</summary>
 		static object[ ] Values( object o, string method )
 		{
@@ -269,6 +275,129 @@ namespace HarmCalcTests
 			} );
 		}
 
+		/// <summary> Opening asks only to read, so a file others have open for reading opens. An Open
+		/// that is cancelled leaves the form cleared: Save then asks for a name.</summary>
+		[Fact]
+		public void OpenReadsAFileOpenElsewhereAndACancelledOpenDoesNotSaveOverTheLastFile( )
+		{
+			Run( false, ( form, c ) =>
+			{
+				ResourceManager rm = (ResourceManager)Field( form, "rm" );
+				string file = Path.Combine( Path.GetTempPath( ), "ProgramTestsOpen.har" );
+				File.Delete( file );
+				c.SetGridData( new[ ] { "Drive HVAC,HV001,Normal,6,2,100,100,0,0" } );
+				Answering( FileOrNo( file ), ( ) => Click( form, "menuItemFileSaveAs" ) );
+				byte[ ] saved = File.ReadAllBytes( file );
+				using ( new FileStream( file, FileMode.Open, FileAccess.Read, FileShare.Read ) )
+					Answering( FileOrNo( file ), ( ) => Assert.True( (bool)Call( form, "ReadHarmonicInfo" ) ) );
+
+				Answering( f => f.Close( ), ( ) => Click( form, "menuItemFileOpen" ) );
+				Assert.Equal( new[ ] { rm.GetString( "StrSave" ) }, Answering( f => f.Close( ), ( ) => Click( form, "menuItemFileSave" ) ) );
+				Assert.Equal( saved, File.ReadAllBytes( file ) );
+			} );
+		}
+
+		/// <summary> A box emptied or mistyped is passed over where another entry or a click reads
+		/// it, and the page goes on.</summary>
+		[Theory]
+		[InlineData( false )]
+		[InlineData( true )]
+		public void EmptyOrUnreadableSystemBoxesDoNotStopThePage( bool us )
+		{
+			Run( us, ( form, c ) =>
+			{
+				object page = Field( c, us ? "ctlUSsystemInfo1" : "ctlHarmCalc1" );
+				Func<string, Control> box = name => (Control)Field( page, name );
+				string[ ] reactor = { us ? "Drive HVAC,HV001,Normal,6,0,2,100,100,1,0" : "Drive HVAC,HV001,Normal,6,2,100,100,1,0" };
+				c.SetGridData( reactor );
+				Answering( f => f.Close( ), ( ) =>
+				{
+					// The estimate waits for both generator boxes.
+					box( "tbSubTransReact" ).Text = "";
+					box( "tbGeneratorRating" ).Text = "12";
+					box( "tbSubTransReact" ).Text = "20";
+					// A frequency change with a reactor ticked and no drive voltage.
+					box( us ? "cbSecPCC2" : "cbDriveVoltage" ).Text = "";
+					Mouse( page, us ? "rbFrequency1" : "rbFrequency2" );
+					if ( us )
+					{
+						box( "tbCable1" ).Text = "";
+						Mouse( page, "rbSource1" );
+						box( "tbFaultLevel1" ).Text = " ";
+						Mouse( page, "rbPCC11" );
+						return;
+					}
+					// The drive list waits for a drive voltage.
+					c.SetGridData( reactor );
+					box( "cbDriveVoltage" ).Text = "400";
+					Assert.Equal( 1, ( (ListBox)box( "lbDrives" ) ).Items.Count );
+					// An unreadable primary voltage gets the default level of any other voltage.
+					box( "tbPrimary" ).Text = "";
+					Mouse( page, "rbLocation1" );
+					Assert.Equal( "100.00", box( "tbFaultLevel" ).Text );
+				} );
+				Assert.Equal( 60.0, (double)Field( c, "fEstFaultLevel" ) );
+			} );
+		}
+
+		[Fact]
+		public void UsLvGeneratorKeepsItsVoltsOverAFrequencyChangeAPcc2CurrentOfZeroIsRefusedAndNewRestoresThePage( )
+		{
+			Run( true, ( form, c ) =>
+			{
+				object page = Field( c, "ctlUSsystemInfo1" );
+				Mouse( page, "rbSource3" );
+				Mouse( page, "rbFrequency1" );
+				Assert.Equal( 480.0, (double)Field( c, "genOutputLV" ) );
+				Assert.Equal( "480 V", ( (Label)Field( page, "labDriveVolts" ) ).Text );
+				Click( form, "menuItemFileNew" );
+				Assert.True( ( (Control)Field( page, "groupBox5" ) ).Enabled );
+				Assert.False( ( (Control)Field( page, "labGenSec" ) ).Visible );
+
+				Mouse( page, "rbPCC21" );
+				Click( form, "menuItemFileNew" );
+				Assert.True( ( (Control)Field( page, "tbCable1" ) ).Visible );
+
+				// The short-circuit current basis with its current still 0.
+				double[ ] levels = { (double)Field( c, "fFaultLevel2" ), (double)Field( c, "fFaultLevel3" ) };
+				Assert.True( levels[ 1 ] > 0 );
+				Assert.Single( Answering( f => f.Close( ), ( ) => Mouse( page, "rbPCC23" ) ) );
+				Assert.Equal( levels, new[ ] { (double)Field( c, "fFaultLevel2" ), (double)Field( c, "fFaultLevel3" ) } );
+			} );
+		}
+
+		/// <summary> A saved grid loads whole, a Generic drive's power may be fractional, a filled
+		/// row keeps its entries when its drive cell is entered, and a row added after a load gets
+		/// the defaults.</summary>
+		[Theory]
+		[InlineData( false )]
+		[InlineData( true )]
+		public void SavedDriveRowsLoadWholeAndKeepTheirEntries( bool us )
+		{
+			Run( us, ( form, c ) =>
+			{
+				object page = Field( c, us ? "ctlUSsystemInfo1" : "ctlHarmCalc1" );
+				DataGridView grid = (DataGridView)Field( page, "dataGridView1" );
+				string[ ] rows = us
+					? new[ ] { "Drive HVAC,HV001,Normal,6,0,0,100,100,0,0", "Generic,GEN6P,Normal,6,0.5,0,0,0,0,0", "Drive HVAC,HV002,Normal,6,0,2,100,100,0,0" }
+					: new[ ] { "Drive HVAC,HV001,Normal,6,0,100,100,0,0", "Drive HVAC,HV002,Normal,6,2,100,100,0,0" };
+				c.SetGridData( rows );
+				Assert.Equal( rows.Skip( 1 ).ToArray( ), c.GetGridData( ).Take( rows.Length - 1 ).ToArray( ) );
+				ListBox drives = (ListBox)Field( page, "lbDrives" );
+				Assert.Equal( us ? new[ ] { "00.5HP  GEN6P", "02  HV002" } : new[ ] { "02  HV002" }, drives.Items.Cast<string>( ) );
+				if ( us )
+				{
+					grid.CurrentCell = grid[ 0, 1 ];
+					grid.Rows.Add( );
+					Assert.Equal( new object[ ] { "Drive HVAC", "100" }, new[ ] { grid[ 0, 2 ].Value, grid[ 6, 2 ].Value } );
+					return;
+				}
+				grid.CurrentCell = grid[ 4, 0 ];
+				grid.CurrentCell = grid[ 1, 0 ];
+				Assert.Equal( rows[ 1 ], c.GetGridData( )[ 0 ] );
+			} );
+		}
+
 		/// <summary> Mono closes a form as soon as a button's DialogResult is applied, before its
 		/// Click can refuse the entry.</summary>
 		[Fact]
@@ -328,7 +457,12 @@ namespace HarmCalcTests
 				Answering( f => { version = ( (Label)Field( f, "labVersion" ) ).Text; f.Close( ); }, ( ) => Click( form, "menuItemHelpAbout" ) );
 				Assert.Equal( " Version=" + typeof( MainForm ).Assembly.GetName( ).Version.ToString( 3 ), version );
 
+				// Each container has its own help window.
+				ctlHarmCalcContainer other = new ctlHarmCalcContainer( );
 				Click( c, "tsbHelp" );
+				Click( other, "tsbHelp" );
+				( (Form)Field( other, "dlgHelp" ) ).Dispose( );
+				other.Dispose( );
 				DlgHelp help = (DlgHelp)Field( c, "dlgHelp" );
 				try
 				{
