@@ -1722,6 +1722,14 @@ namespace ctlHarmCalcLib
 				// kept.
 				if (calcMethodPCC1 == 2)	// Short circuit current:
 				{
+					if (!bInitialising)
+					{
+						if (sccPCC1 == 0.0)
+						{
+							MessageBox.Show(rm.GetString("StrError7"));
+							return;
+						}
+					}
 					// Amps × kV × √3 gives kVA, and dividing by 1000 gives MVA. For example, 10000
 					// A at 13.2 kV gives about 228.6 MVA.
 					fFaultLevel = sccPCC1 * secVoltsPCC1 * (Math.Sqrt(3))/1000.0;

@@ -341,7 +341,7 @@ namespace HarmCalcTests
 		}
 
 		[Fact]
-		public void UsLvGeneratorKeepsItsVoltsOverAFrequencyChangeAPcc2CurrentOfZeroIsRefusedAndNewRestoresThePage( )
+		public void UsLvGeneratorKeepsItsVoltsOverAFrequencyChangeAShortCircuitCurrentOfZeroIsRefusedAndNewRestoresThePage( )
 		{
 			Run( true, ( form, c ) =>
 			{
@@ -358,11 +358,15 @@ namespace HarmCalcTests
 				Click( form, "menuItemFileNew" );
 				Assert.True( ( (Control)Field( page, "tbCable1" ) ).Visible );
 
-				// The short-circuit current basis with its current still 0.
-				double[ ] levels = { (double)Field( c, "fFaultLevel2" ), (double)Field( c, "fFaultLevel3" ) };
-				Assert.True( levels[ 1 ] > 0 );
+				// The short-circuit current basis with its current still 0, at either PCC.
+				Func<double[ ]> levels = ( ) => new[ ] { (double)Field( c, "fFaultLevel" ), (double)Field( c, "fFaultLevel2" ), (double)Field( c, "fFaultLevel3" ) };
+				double[ ] before = levels( );
+				Assert.True( before[ 2 ] > 0 );
+				Assert.Single( Answering( f => f.Close( ), ( ) => Mouse( page, "rbPCC13" ) ) );
+				Assert.Equal( before, levels( ) );
+				Answering( f => f.Close( ), ( ) => Mouse( page, "rbPCC12" ) );
 				Assert.Single( Answering( f => f.Close( ), ( ) => Mouse( page, "rbPCC23" ) ) );
-				Assert.Equal( levels, new[ ] { (double)Field( c, "fFaultLevel2" ), (double)Field( c, "fFaultLevel3" ) } );
+				Assert.Equal( before, levels( ) );
 			} );
 		}
 
