@@ -330,7 +330,7 @@ namespace HarmCalcTests
 					// The drive list waits for a drive voltage.
 					c.SetGridData( reactor );
 					box( "cbDriveVoltage" ).Text = "400";
-					Assert.Equal( 1, ( (ListBox)box( "lbDrives" ) ).Items.Count );
+					Assert.Single( ( (ListBox)box( "lbDrives" ) ).Items );
 					// An unreadable primary voltage gets the default level of any other voltage.
 					box( "tbPrimary" ).Text = "";
 					Mouse( page, "rbLocation1" );
