@@ -721,21 +721,17 @@ namespace ctlHarmCalcLib
             else
                 secondary = secondary60Hz;
             cbSecPCC1.Items.Clear();
-            if (!rbSource3.Checked)
-                cbGenSec.Items.Clear();
             for (int i = 0; i < 10; i++)
             {
                 if (secondary[i] == "0")
                     break;
                 cbSecPCC1.Items.Add(secondary[i]);
-                if (!rbSource3.Checked)
-                    cbGenSec.Items.Add(secondary[i]);
             }
             // Setting Text raises the TextChanged handlers, which notify the host unless
             // bInitialising is set.
             cbSecPCC1.Text = secondary[1];
             if (!rbSource3.Checked)
-                cbGenSec.Text = secondary[1];
+                SetGeneratorVoltageList(true);
         }
 
         /// <summary>
