@@ -14,7 +14,7 @@ namespace CTHarmonicCalculator
             this.menuItemFileSaveAs = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemPrint = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.menuItenFileExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItemFileExit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemAppNotes = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemHelpOptions = new System.Windows.Forms.ToolStripMenuItem();
@@ -44,7 +44,7 @@ namespace CTHarmonicCalculator
                 this.menuItemFileSaveAs,
                 this.menuItemPrint,
                 this.toolStripSeparator4,
-                this.menuItenFileExit});
+                this.menuItemFileExit});
             this.menuItemFile.Name = "menuItemFile";
             resources.ApplyResources(this.menuItemFile, "menuItemFile");
 
@@ -74,9 +74,9 @@ namespace CTHarmonicCalculator
             this.toolStripSeparator4.Name = "toolStripSeparator4";
             resources.ApplyResources(this.toolStripSeparator4, "toolStripSeparator4");
 
-            this.menuItenFileExit.Name = "menuItenFileExit";
-            resources.ApplyResources(this.menuItenFileExit, "menuItenFileExit");
-            this.menuItenFileExit.Click += new System.EventHandler(this.menuItemFileExit_Click);
+            this.menuItemFileExit.Name = "menuItemFileExit";
+            resources.ApplyResources(this.menuItemFileExit, "menuItemFileExit");
+            this.menuItemFileExit.Click += new System.EventHandler(this.menuItemFileExit_Click);
 
             this.menuItemHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.menuItemAppNotes,
@@ -150,7 +150,7 @@ namespace CTHarmonicCalculator
         private System.Windows.Forms.ToolStripMenuItem menuItemFileOpen;
         private System.Windows.Forms.ToolStripMenuItem menuItemHelp;
         private System.Windows.Forms.ToolStripMenuItem menuItemAppNotes;
-        private System.Windows.Forms.ToolStripMenuItem menuItenFileExit;
+        private System.Windows.Forms.ToolStripMenuItem menuItemFileExit;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem menuItemHelpWebsite;

@@ -101,147 +101,143 @@ namespace CTHarmonicCalculator
             saveShortFileName = saveFileName.Substring(intPosA, saveFileName.Length - intPosA - 4);
             if (bIsUSA)
             {
-                bool bSpecIsCapacity = false;
-                bool bSpecIsRating = false;
-                bool bRatingIs5Amps = false;
-                bool bRatingIsSecondary = false;
-                bool bCTisExisting = false;
-                int intRatingPrimary = 0;
-                int intRatingSecondary = 0;
-                double dblMagKneeAmps = 0.0;
-                double dblMagKneeVolts = 0.0;
-                double dblRlead = 0.0;
-                double dblL1rated = 0.0;
-                double dblL2rated = 0.0;
-                double dblRburden = 0.0;
+                bool bUtility = false;
+                bool bHVGenerator = false;
+                bool bFiftyHz = false;
+                bool bHarmonics25 = false;
+                bool bGotReactors = false;
+                int intCalcMethodPCC1 = 0;
+                int intCalcMethodPCC2 = 0;
+                double dblGenOutputLV = 0.0;
+                double dblSubTransReact = 0.0;
+                double dblGenOutputHV = 0.0;
+                double dblEstFaultLevel = 0.0;
+                double dblFaultLevelPCC1 = 0.0;
+                double dblFaultLevelPCC2 = 0.0;
 
-                double dblC17 = 0.0;
-                double dblC18 = 0.0;
-                double dblC19 = 0.0;
-                double dblC20 = 0.0;
-                double dblP11 = 0.0;
-                double dblP19 = 0.0;
-                double dblP20 = 0.0;
-                double dblP32 = 0.0;
-                double dblP38 = 0.0;
-                double dblL1r18 = 0.0;
-                double dblL2r18 = 0.0;
-                double dblF22 = 0.0;
-                double dblF24 = 0.0;
-                double dblF26 = 0.0;
-                double dblF29 = 0.0;
-                double dblAccPower = 0.0;
-                double dblAccFPower = 0.0;
+                double dblGeneratorRating = 0.0;
+                double dblRatingPCC1 = 0.0;
+                double dblImpedancePCC1 = 0.0;
+                double dblImpedancePCC2 = 0.0;
+                double dblRatingPCC2 = 0.0;
+                double dblSecVoltsPCC1 = 0.0;
+                double dblSecVoltsPCC2 = 0.0;
+                double dblCableLen1 = 0.0;
+                double dblCableLen2 = 0.0;
+                double dblSccPCC1 = 0.0;
+                double dblSccPCC2 = 0.0;
+                double dblDemand1 = 0.0;
+                double dblDemand2 = 0.0;
+                double dblMotorLoad1 = 0.0;
+                double dblMotorLoad2 = 0.0;
+                double dblLinearLoad1 = 0.0;
+                double dblLinearLoad2 = 0.0;
                 bool bMetric = false;
                 bool bPortrait = false;
-                double[,] pdblLoadData = new double[3,50];
+                double[,] pdblExistingVolts = new double[3,50];
                 string[] strJobData;
                 string[] strGridData;
-                int intGridCnt = 0, intJobCnt = 0;
+                int intPulses1 = 0, intPulses2 = 0;
 
                 ctlHarmCalcContainer1.GetUSSystemInfo(
-                        ref bSpecIsCapacity,
-                        ref bSpecIsRating,
-                        ref bRatingIs5Amps,
-                        ref bRatingIsSecondary,
-                        ref bCTisExisting,
-                        ref dblC17,
-                        ref dblRlead,
-                        ref dblMagKneeAmps,
-                        ref dblMagKneeVolts,
-                        ref dblL1rated,
-                        ref intRatingPrimary,
-                        ref intRatingSecondary,
-                        ref dblL2rated,
-                        ref dblRburden,
-                        ref dblC18,
-                        ref dblP11,
-                        ref dblC19,
-                        ref dblC20,
-                        ref dblP19,
-                        ref dblP20,
-                        ref dblL1r18,
-                        ref dblL2r18,
-                        ref dblP32,
-                        ref dblP38);
+                        ref bUtility,
+                        ref bHVGenerator,
+                        ref bFiftyHz,
+                        ref bHarmonics25,
+                        ref bGotReactors,
+                        ref dblGeneratorRating,
+                        ref dblGenOutputHV,
+                        ref dblGenOutputLV,
+                        ref dblSubTransReact,
+                        ref dblEstFaultLevel,
+                        ref intCalcMethodPCC1,
+                        ref intCalcMethodPCC2,
+                        ref dblFaultLevelPCC1,
+                        ref dblFaultLevelPCC2,
+                        ref dblRatingPCC1,
+                        ref dblRatingPCC2,
+                        ref dblImpedancePCC1,
+                        ref dblImpedancePCC2,
+                        ref dblSecVoltsPCC1,
+                        ref dblSecVoltsPCC2,
+                        ref dblSccPCC1,
+                        ref dblSccPCC2,
+                        ref dblCableLen1,
+                        ref dblCableLen2);
                 strJobData = ctlHarmCalcContainer1.GetJobData();
                 strGridData = ctlHarmCalcContainer1.GetGridData();
 
                 ctlHarmCalcContainer1.GetOptions(ref bMetric, ref bPortrait);
-                ctlHarmCalcContainer1.GetOptions(ref bMetric, ref bPortrait);
 
 
                 // GetLoadData fills these flags; false is only the starting value.
-                bool bMassagedMethod = false;
-                bool bQuickCheckForm = false;
+                bool bCalcMethod1 = false;
+                bool bCalcMethod2 = false;
 
 
                 ctlHarmCalcContainer1.GetLoadData(
-                        ref dblF26,
-                        ref dblF29,
-                        ref dblAccPower,
-                        ref dblAccFPower,
-                        ref dblF22,
-                        ref dblF24,
-                        ref bMassagedMethod,
-                        ref bQuickCheckForm,
-                        ref intGridCnt,
-                        ref intJobCnt,
-                        ref pdblLoadData);
+                        ref dblMotorLoad1,
+                        ref dblMotorLoad2,
+                        ref dblLinearLoad1,
+                        ref dblLinearLoad2,
+                        ref dblDemand1,
+                        ref dblDemand2,
+                        ref bCalcMethod1,
+                        ref bCalcMethod2,
+                        ref intPulses1,
+                        ref intPulses2,
+                        ref pdblExistingVolts);
                 // Write out data
                 BinaryWriter fout = new BinaryWriter(fileStream);
                 // The US layout is positional with no field names: 5 booleans, 5 doubles, the two
-                // rating ints, 18 more doubles, then 2 booleans, 2 ints and 2 booleans, which
+                // calculation-method ints, 18 more doubles, then 2 booleans, 2 ints and 2 booleans, which
                 // comes to 209 bytes. ReadHarmonicInfo reads the same fields in the same order.
                 // Any change here must be mirrored there, or existing files will load into the
                 // wrong fields.
-                fout.Write(bSpecIsCapacity);
-                fout.Write(bSpecIsRating);
-                fout.Write(bRatingIs5Amps);
-                fout.Write(bRatingIsSecondary);
-                fout.Write(bCTisExisting);
-                fout.Write(dblC17);
-                fout.Write(dblRlead);
-                fout.Write(dblMagKneeAmps);
-                fout.Write(dblMagKneeVolts);
-                fout.Write(dblL1rated);
-                fout.Write(intRatingPrimary);
-                fout.Write(intRatingSecondary);
-                fout.Write(dblL2rated);
-                fout.Write(dblRburden);
-                fout.Write(dblC18);
-                fout.Write(dblP11);
-                fout.Write(dblC19);
-                fout.Write(dblC20);
-                fout.Write(dblP19);
-                fout.Write(dblP20);
-                fout.Write(dblL1r18);
-                fout.Write(dblL2r18);
-                fout.Write(dblP32);
-                fout.Write(dblP38);
-                fout.Write(dblF22);
-                fout.Write(dblF24);
-                fout.Write(dblF26);
-                fout.Write(dblF29);
-                fout.Write(dblAccPower);
-                fout.Write(dblAccFPower);
-                fout.Write(bMassagedMethod);
-                fout.Write(bQuickCheckForm);
-                // These two counts are separate from the string array lengths written below. On
-                // load they are handed back to SetUSSystemInfo and are not used to size the string
-                // arrays.
-                fout.Write(intGridCnt);
-                fout.Write(intJobCnt);
+                fout.Write(bUtility);
+                fout.Write(bHVGenerator);
+                fout.Write(bFiftyHz);
+                fout.Write(bHarmonics25);
+                fout.Write(bGotReactors);
+                fout.Write(dblGeneratorRating);
+                fout.Write(dblGenOutputHV);
+                fout.Write(dblGenOutputLV);
+                fout.Write(dblSubTransReact);
+                fout.Write(dblEstFaultLevel);
+                fout.Write(intCalcMethodPCC1);
+                fout.Write(intCalcMethodPCC2);
+                fout.Write(dblFaultLevelPCC1);
+                fout.Write(dblFaultLevelPCC2);
+                fout.Write(dblRatingPCC1);
+                fout.Write(dblRatingPCC2);
+                fout.Write(dblImpedancePCC1);
+                fout.Write(dblImpedancePCC2);
+                fout.Write(dblSecVoltsPCC1);
+                fout.Write(dblSecVoltsPCC2);
+                fout.Write(dblSccPCC1);
+                fout.Write(dblSccPCC2);
+                fout.Write(dblCableLen1);
+                fout.Write(dblCableLen2);
+                fout.Write(dblDemand1);
+                fout.Write(dblDemand2);
+                fout.Write(dblMotorLoad1);
+                fout.Write(dblMotorLoad2);
+                fout.Write(dblLinearLoad1);
+                fout.Write(dblLinearLoad2);
+                fout.Write(bCalcMethod1);
+                fout.Write(bCalcMethod2);
+                fout.Write(intPulses1);
+                fout.Write(intPulses2);
                 fout.Write(bMetric);
                 fout.Write(bPortrait);
-                // Load data is always 3 rows by 50 columns, written row by row. That is 150
+                // The existing levels are always 3 rows by 50 columns, written row by row. That is 150
                 // doubles or 1200 bytes, so the two string counts sit at byte 1409 and the strings
                 // start at byte 1417.
                 for (int intRow = 0; intRow < 3; intRow++)
                 {
                     for (int intCol = 0; intCol < 50; intCol++)
                     {
-                        fout.Write(pdblLoadData[intRow, intCol]);
+                        fout.Write(pdblExistingVolts[intRow, intCol]);
                     }
                 }
                 // Both counts come before both string lists, and grid strings come before job
@@ -264,33 +260,33 @@ namespace CTHarmonicCalculator
             }
             else
             {
-                bool bSpecLoading = false;
-                bool bSpecMagPlot = false;
-                bool bSpecCapacity = false;
-                bool bIEEE = false;
-                bool bCTisExisting = false;
-                double dblC17 = 0.0;
-                double dblC18 = 0.0;
-                double dblC19 = 0.0;
-                double dblP19 = 0.0;
-                double dblP20 = 0.0;
-                double dblP32 = 0.0;
+                bool bUtility = false;
+                bool bFiftyHz = false;
+                bool bHarmonics25 = false;
+                bool bPCC1 = false;
+                bool bGotReactors = false;
+                double dblPrimaryVoltage = 0.0;
+                double dblSecondaryVoltage = 0.0;
+                double dblGeneratorRating = 0.0;
+                double dblSubTransReact = 0.0;
+                double dblEstFaultLevel = 0.0;
+                double dblFaultLevel = 0.0;
                 double dblDemand = 0.0;
                 string[] strJobData;
                 string[] strGridData;
                 int intPulses = 0;
                 ctlHarmCalcContainer1.GetSystemInfo(
-                        ref bSpecLoading,
-                        ref bSpecMagPlot,
-                        ref bSpecCapacity,
-                        ref bIEEE,
-                        ref dblC17,
-                        ref dblC18,
-                        ref dblC19,
-                        ref dblP19,
-                        ref dblP20,
-                        ref dblP32,
-                        ref bCTisExisting);
+                        ref bUtility,
+                        ref bFiftyHz,
+                        ref bHarmonics25,
+                        ref bPCC1,
+                        ref dblPrimaryVoltage,
+                        ref dblSecondaryVoltage,
+                        ref dblGeneratorRating,
+                        ref dblSubTransReact,
+                        ref dblEstFaultLevel,
+                        ref dblFaultLevel,
+                        ref bGotReactors);
                 strJobData = ctlHarmCalcContainer1.GetJobData();
                 strGridData = ctlHarmCalcContainer1.GetGridData();
                 dblDemand = ctlHarmCalcContainer1.GetDemand();
@@ -300,17 +296,17 @@ namespace CTHarmonicCalculator
                 // The international layout is shorter: 5 booleans and 6 doubles (53 bytes), the
                 // two string counts, the grid and job strings, then demand as a double and the
                 // pulse number as an int at the very end.
-                fout.Write(bSpecLoading);
-                fout.Write(bSpecMagPlot);
-                fout.Write(bSpecCapacity);
-                fout.Write(bIEEE);
-                fout.Write(bCTisExisting);
-                fout.Write(dblC17);
-                fout.Write(dblC18);
-                fout.Write(dblC19);
-                fout.Write(dblP19);
-                fout.Write(dblP20);
-                fout.Write(dblP32);
+                fout.Write(bUtility);
+                fout.Write(bFiftyHz);
+                fout.Write(bHarmonics25);
+                fout.Write(bPCC1);
+                fout.Write(bGotReactors);
+                fout.Write(dblPrimaryVoltage);
+                fout.Write(dblSecondaryVoltage);
+                fout.Write(dblGeneratorRating);
+                fout.Write(dblSubTransReact);
+                fout.Write(dblEstFaultLevel);
+                fout.Write(dblFaultLevel);
                 fout.Write(strGridData.Length);
                 fout.Write(strJobData.Length);
                 for (int i = 0; i < strGridData.Length; i++)
@@ -363,45 +359,45 @@ namespace CTHarmonicCalculator
                 FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read);
                 if (bIsUSA)
                 {
-                    bool bSpecIsCapacity = false;
-                    bool bSpecIsRating = false;
-                    bool bRatingIs5Amps = false;
-                    bool bRatingIsSecondary = false;
-                    bool bCTisExisting = false;
-                    int intRatingPrimary = 0;
-                    int intRatingSecondary = 0;
-                    double dblMagKneeAmps = 0.0;
-                    double dblMagKneeVolts = 0.0;
-                    double dblRlead = 0.0;
-                    double dblL1rated = 0.0;
-                    double dblL2rated = 0.0;
-                    double dblRburden = 0.0;
+                    bool bUtility = false;
+                    bool bHVGenerator = false;
+                    bool bFiftyHz = false;
+                    bool bHarmonics25 = false;
+                    bool bGotReactors = false;
+                    int intCalcMethodPCC1 = 0;
+                    int intCalcMethodPCC2 = 0;
+                    double dblGenOutputLV = 0.0;
+                    double dblSubTransReact = 0.0;
+                    double dblGenOutputHV = 0.0;
+                    double dblEstFaultLevel = 0.0;
+                    double dblFaultLevelPCC1 = 0.0;
+                    double dblFaultLevelPCC2 = 0.0;
 
-                    double dblC17 = 0.0;
-                    double dblC18 = 0.0;
-                    double dblC19 = 0.0;
-                    double dblC20 = 0.0;
-                    double dblP11 = 0.0;
-                    double dblP19 = 0.0;
-                    double dblP20 = 0.0;
-                    double dblP32 = 0.0;
-                    double dblP38 = 0.0;
-                    double dblL1r18 = 0.0;
-                    double dblL2r18 = 0.0;
-                    double dblF22 = 0.0;
-                    double dblF24 = 0.0;
-                    double dblF26 = 0.0;
-                    double dblF29 = 0.0;
-                    double dblAccPower = 0.0;
-                    double dblAccFPower = 0.0;
-                    bool bMassagedMethod = false;
-                    bool bQuickCheckForm = false;
+                    double dblGeneratorRating = 0.0;
+                    double dblRatingPCC1 = 0.0;
+                    double dblImpedancePCC1 = 0.0;
+                    double dblImpedancePCC2 = 0.0;
+                    double dblRatingPCC2 = 0.0;
+                    double dblSecVoltsPCC1 = 0.0;
+                    double dblSecVoltsPCC2 = 0.0;
+                    double dblCableLen1 = 0.0;
+                    double dblCableLen2 = 0.0;
+                    double dblSccPCC1 = 0.0;
+                    double dblSccPCC2 = 0.0;
+                    double dblDemand1 = 0.0;
+                    double dblDemand2 = 0.0;
+                    double dblMotorLoad1 = 0.0;
+                    double dblMotorLoad2 = 0.0;
+                    double dblLinearLoad1 = 0.0;
+                    double dblLinearLoad2 = 0.0;
+                    bool bCalcMethod1 = false;
+                    bool bCalcMethod2 = false;
                     bool bMetric = false;
                     bool bPortrait = false;
-                    double[,] pdblLoadData = new double[3, 50];
+                    double[,] pdblExistingVolts = new double[3, 50];
                     string[] pJobData;
                     string[] pGridData;
-                    int intGridCnt, intJobCnt;
+                    int intPulses1, intPulses2;
                     int intGridLines, intJobLines;
                     BinaryReader fin = new BinaryReader(fileStream);
                     // Any exception in this block ends in the bad-file message and a false return,
@@ -409,48 +405,48 @@ namespace CTHarmonicCalculator
                     // Set calls. Set calls made before the failure stay applied.
                     try
                     {
-                        bSpecIsCapacity = fin.ReadBoolean();
-                        bSpecIsRating = fin.ReadBoolean();
-                        bRatingIs5Amps = fin.ReadBoolean();
-                        bRatingIsSecondary = fin.ReadBoolean();
-                        bCTisExisting = fin.ReadBoolean();
-                        dblC17 = fin.ReadDouble();
-                        dblRlead = fin.ReadDouble();
-                        dblMagKneeAmps = fin.ReadDouble();
-                        dblMagKneeVolts = fin.ReadDouble();
-                        dblL1rated = fin.ReadDouble();
-                        intRatingPrimary = fin.ReadInt32();
-                        intRatingSecondary = fin.ReadInt32();
-                        dblL2rated = fin.ReadDouble();
-                        dblRburden = fin.ReadDouble();
-                        dblC18 = fin.ReadDouble();
-                        dblP11 = fin.ReadDouble();
-                        dblC19 = fin.ReadDouble();
-                        dblC20 = fin.ReadDouble();
-                        dblP19 = fin.ReadDouble();
-                        dblP20 = fin.ReadDouble();
-                        dblL1r18 = fin.ReadDouble();
-                        dblL2r18 = fin.ReadDouble();
-                        dblP32 = fin.ReadDouble();
-                        dblP38 = fin.ReadDouble();
-                        dblF22 = fin.ReadDouble();
-                        dblF24 = fin.ReadDouble();
-                        dblF26 = fin.ReadDouble();
-                        dblF29 = fin.ReadDouble();
-                        dblAccPower = fin.ReadDouble();
-                        dblAccFPower = fin.ReadDouble();
+                        bUtility = fin.ReadBoolean();
+                        bHVGenerator = fin.ReadBoolean();
+                        bFiftyHz = fin.ReadBoolean();
+                        bHarmonics25 = fin.ReadBoolean();
+                        bGotReactors = fin.ReadBoolean();
+                        dblGeneratorRating = fin.ReadDouble();
+                        dblGenOutputHV = fin.ReadDouble();
+                        dblGenOutputLV = fin.ReadDouble();
+                        dblSubTransReact = fin.ReadDouble();
+                        dblEstFaultLevel = fin.ReadDouble();
+                        intCalcMethodPCC1 = fin.ReadInt32();
+                        intCalcMethodPCC2 = fin.ReadInt32();
+                        dblFaultLevelPCC1 = fin.ReadDouble();
+                        dblFaultLevelPCC2 = fin.ReadDouble();
+                        dblRatingPCC1 = fin.ReadDouble();
+                        dblRatingPCC2 = fin.ReadDouble();
+                        dblImpedancePCC1 = fin.ReadDouble();
+                        dblImpedancePCC2 = fin.ReadDouble();
+                        dblSecVoltsPCC1 = fin.ReadDouble();
+                        dblSecVoltsPCC2 = fin.ReadDouble();
+                        dblSccPCC1 = fin.ReadDouble();
+                        dblSccPCC2 = fin.ReadDouble();
+                        dblCableLen1 = fin.ReadDouble();
+                        dblCableLen2 = fin.ReadDouble();
+                        dblDemand1 = fin.ReadDouble();
+                        dblDemand2 = fin.ReadDouble();
+                        dblMotorLoad1 = fin.ReadDouble();
+                        dblMotorLoad2 = fin.ReadDouble();
+                        dblLinearLoad1 = fin.ReadDouble();
+                        dblLinearLoad2 = fin.ReadDouble();
 
-                        bMassagedMethod = fin.ReadBoolean();
-                        bQuickCheckForm = fin.ReadBoolean();
-                        intGridCnt = fin.ReadInt32();
-                        intJobCnt = fin.ReadInt32();
+                        bCalcMethod1 = fin.ReadBoolean();
+                        bCalcMethod2 = fin.ReadBoolean();
+                        intPulses1 = fin.ReadInt32();
+                        intPulses2 = fin.ReadInt32();
                         bMetric = fin.ReadBoolean();
                         bPortrait = fin.ReadBoolean();
                         for (int intRow = 0; intRow < 3; intRow++)
                         {
                             for (int intCol = 0; intCol < 50; intCol++)
                             {
-                                pdblLoadData[intRow, intCol] = fin.ReadDouble();
+                                pdblExistingVolts[intRow, intCol] = fin.ReadDouble();
                             }
                         }
                         // These counts alone size the string arrays. A negative or oversized value
@@ -472,44 +468,44 @@ namespace CTHarmonicCalculator
                         // application notes opened by name, resolving from the startup folder.
                         Directory.SetCurrentDirectory(startFolder);
                         // The argument order here follows SetUSSystemInfo, not the file. The
-                        // rating ints, L2rated and Rburden come last here although they were read
-                        // near the start.
+                        // calculation methods and the PCC1 and PCC2 fault levels come last here
+                        // although they were read near the start.
                         ctlHarmCalcContainer1.SetUSSystemInfo(
-                                    bSpecIsCapacity,
-                                    bSpecIsRating,
-                                    bRatingIs5Amps,
-                                    bRatingIsSecondary,
-                                    bCTisExisting,
-                                    dblC17,
-                                    dblRlead,
-                                    dblMagKneeAmps,
-                                    dblMagKneeVolts,
-                                    dblL1rated,
-                                    dblC18,
-                                    dblP11,
-                                    dblC19,
-                                    dblC20,
-                                    dblP19,
-                                    dblP20,
-                                    dblL1r18,
-                                    dblL2r18,
-                                    dblP32,
-                                    dblP38,
-                                    dblF22,
-                                    dblF24,
-                                    dblF26,
-                                    dblF29,
-                                    dblAccPower,
-                                    dblAccFPower,
-                                    bMassagedMethod,
-                                    bQuickCheckForm,
-                                    intGridCnt,
-                                    intJobCnt,
-                                    intRatingPrimary,
-                                    intRatingSecondary,
-                                    dblL2rated,
-                                    dblRburden);
-                        ctlHarmCalcContainer1.SetExistingLevels(pdblLoadData);
+                                    bUtility,
+                                    bHVGenerator,
+                                    bFiftyHz,
+                                    bHarmonics25,
+                                    bGotReactors,
+                                    dblGeneratorRating,
+                                    dblGenOutputHV,
+                                    dblGenOutputLV,
+                                    dblSubTransReact,
+                                    dblEstFaultLevel,
+                                    dblRatingPCC1,
+                                    dblRatingPCC2,
+                                    dblImpedancePCC1,
+                                    dblImpedancePCC2,
+                                    dblSecVoltsPCC1,
+                                    dblSecVoltsPCC2,
+                                    dblSccPCC1,
+                                    dblSccPCC2,
+                                    dblCableLen1,
+                                    dblCableLen2,
+                                    dblDemand1,
+                                    dblDemand2,
+                                    dblMotorLoad1,
+                                    dblMotorLoad2,
+                                    dblLinearLoad1,
+                                    dblLinearLoad2,
+                                    bCalcMethod1,
+                                    bCalcMethod2,
+                                    intPulses1,
+                                    intPulses2,
+                                    intCalcMethodPCC1,
+                                    intCalcMethodPCC2,
+                                    dblFaultLevelPCC1,
+                                    dblFaultLevelPCC2);
+                        ctlHarmCalcContainer1.SetExistingLevels(pdblExistingVolts);
                         ctlHarmCalcContainer1.SetJobData(pJobData);
                         ctlHarmCalcContainer1.SetGridData(pGridData);
                         ctlHarmCalcContainer1.SetOptions(bMetric, bPortrait);
@@ -530,17 +526,17 @@ namespace CTHarmonicCalculator
                 }
                 else
                 {
-                    bool bSpecLoading = false;
-                    bool bSpecMagPlot = false;
-                    bool bSpecCapacity = false;
-                    bool bIEEE = false;
-                    bool bCTisExisting = false;
-                    double dblC17 = 0.0;
-                    double dblC18 = 0.0;
-                    double dblC19 = 0.0;
-                    double dblP19 = 0.0;
-                    double dblP20 = 0.0;
-                    double dblP32 = 0.0;
+                    bool bUtility = false;
+                    bool bFiftyHz = false;
+                    bool bHarmonics25 = false;
+                    bool bPCC1 = false;
+                    bool bGotReactors = false;
+                    double dblPrimaryVoltage = 0.0;
+                    double dblSecondaryVoltage = 0.0;
+                    double dblGeneratorRating = 0.0;
+                    double dblSubTransReact = 0.0;
+                    double dblEstFaultLevel = 0.0;
+                    double dblFaultLevel = 0.0;
                     double dblDemand = 0.0;
                     string[] strJobData;
                     string[] strGridData;
@@ -549,17 +545,17 @@ namespace CTHarmonicCalculator
                     BinaryReader fin = new BinaryReader(fileStream);
                     try
                     {
-                        bSpecLoading = fin.ReadBoolean();
-                        bSpecMagPlot = fin.ReadBoolean();
-                        bSpecCapacity = fin.ReadBoolean();
-                        bIEEE = fin.ReadBoolean();
-                        bCTisExisting = fin.ReadBoolean();
-                        dblC17 = fin.ReadDouble();
-                        dblC18 = fin.ReadDouble();
-                        dblC19 = fin.ReadDouble();
-                        dblP19 = fin.ReadDouble();
-                        dblP20 = fin.ReadDouble();
-                        dblP32 = fin.ReadDouble();
+                        bUtility = fin.ReadBoolean();
+                        bFiftyHz = fin.ReadBoolean();
+                        bHarmonics25 = fin.ReadBoolean();
+                        bPCC1 = fin.ReadBoolean();
+                        bGotReactors = fin.ReadBoolean();
+                        dblPrimaryVoltage = fin.ReadDouble();
+                        dblSecondaryVoltage = fin.ReadDouble();
+                        dblGeneratorRating = fin.ReadDouble();
+                        dblSubTransReact = fin.ReadDouble();
+                        dblEstFaultLevel = fin.ReadDouble();
+                        dblFaultLevel = fin.ReadDouble();
                         // Same rule as the US layout: the stored counts size the arrays, and a bad
                         // value throws into the catch below.
                         int intGridCnt = fin.ReadInt32();
@@ -578,17 +574,17 @@ namespace CTHarmonicCalculator
                         intPulses = fin.ReadInt32();
                         Directory.SetCurrentDirectory(startFolder);
                         ctlHarmCalcContainer1.SetSystemInfo(
-                                        bSpecLoading,
-                                        bSpecMagPlot,
-                                        bSpecCapacity,
-                                        bIEEE,
-                                        dblC17,
-                                        dblC18,
-                                        dblC19,
-                                        dblP19,
-                                        dblP20,
-                                        dblP32,
-                                        bCTisExisting,
+                                        bUtility,
+                                        bFiftyHz,
+                                        bHarmonics25,
+                                        bPCC1,
+                                        dblPrimaryVoltage,
+                                        dblSecondaryVoltage,
+                                        dblGeneratorRating,
+                                        dblSubTransReact,
+                                        dblEstFaultLevel,
+                                        dblFaultLevel,
+                                        bGotReactors,
                                         dblDemand,
                                         intPulses);
 
@@ -597,9 +593,8 @@ namespace CTHarmonicCalculator
                     }
                     catch
                     {
-                        MessageBoxButtons cMsg = MessageBoxButtons.OK;
-                        MessageBoxIcon cIcon = MessageBoxIcon.Warning;
-                        MessageBox.Show(rm.GetString("StrBadFile"), rm.GetString("StrAppName"), cMsg, cIcon);
+                        MessageBox.Show(rm.GetString("StrBadFile"), rm.GetString("StrAppName"),
+                                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         fin.Close();
                         fileStream.Close();
                         Directory.SetCurrentDirectory(startFolder);
