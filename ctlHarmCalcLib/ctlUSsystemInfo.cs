@@ -417,22 +417,21 @@ namespace ctlHarmCalcLib
         /// </summary>
         public void ChangedUnits(bool bMetric)
         {
-            string metricTag, powerLabel;
+            string cableLabel, powerLabel;
 
             if (bMetric)
             {
-                metricTag = "StrCableMetric";
+                cableLabel = "StrCableMetric";
                 powerLabel = "StrPowerMetric";
             }
             else
             {
-                metricTag = "StrCableFeet";
+                cableLabel = "StrCableFeet";
                 powerLabel = "StrPowerHP";
             }
             isMetric = bMetric;
-            groupBox6.Text = rm.GetString(metricTag);
-            // Columns[4] is Column5, the power column.
-            dataGridView1.Columns[4].HeaderText = rm.GetString(powerLabel);
+            groupBox6.Text = rm.GetString(cableLabel);
+            Column5.HeaderText = rm.GetString(powerLabel);
         }
 
         /// <summary>
@@ -809,7 +808,7 @@ namespace ctlHarmCalcLib
             nCount = dataGridView1.RowCount;
             string[] xData = new string[nCount];
             double value;
-            string paramType;
+            string paramReactor;
             string paramLevel;
             string paramQty;
             string paramPct;
@@ -819,10 +818,10 @@ namespace ctlHarmCalcLib
             {
                 // Column9 stores its TrueValue "1" and FalseValue "0" as strings. A box that was
                 // never touched is null and counts as "0".
-                paramType = (string)dataGridView1.Rows[i].Cells["Column9"].Value;
-                if (paramType == "" || paramType == null)
+                paramReactor = (string)dataGridView1.Rows[i].Cells["Column9"].Value;
+                if (paramReactor == "" || paramReactor == null)
                 {
-                    paramType = "0";
+                    paramReactor = "0";
                 }
                 bErr = false;
                 // Cells are cast to string, so every value in these columns must be stored as a
@@ -923,7 +922,7 @@ namespace ctlHarmCalcLib
                             (string)dataGridView1.Rows[i].Cells["Column2"].Value + "," +
                             (string)dataGridView1.Rows[i].Cells["Column3"].Value + "," +
                             (string)dataGridView1.Rows[i].Cells["Column4"].Value + "," +
-                            paramHp + "," + paramQty + "," + paramLevel + "," + paramPct + "," + paramType + "," +
+                            paramHp + "," + paramQty + "," + paramLevel + "," + paramPct + "," + paramReactor + "," +
                             (string)dataGridView1.Rows[i].Cells["Column10"].Value;
             }
 
@@ -1019,7 +1018,7 @@ namespace ctlHarmCalcLib
         /// </summary>
         private void rbSource1_MouseClick(object sender, MouseEventArgs e)
         {
-            double xxx;
+            double value;
 
             rbSource1.Checked = true;
             rbSource2.Checked = false;
@@ -1087,9 +1086,9 @@ namespace ctlHarmCalcLib
             {
                 CalcMethodChangedPCC1.Invoke(0);
                 // An empty, blank or unreadable box counts as 0.
-                if (!double.TryParse(tbFaultLevel1.Text, out xxx))
-                    xxx = 0;
-                FaultLevelChangedPCC1.Invoke(xxx);
+                if (!double.TryParse(tbFaultLevel1.Text, out value))
+                    value = 0;
+                FaultLevelChangedPCC1.Invoke(value);
             }
             else if (rbPCC12.Checked)
             {
@@ -1099,11 +1098,11 @@ namespace ctlHarmCalcLib
             {
                 CalcMethodChangedPCC1.Invoke(2);
             }
-            if (double.TryParse(tbCable1.Text, out xxx))
-                CableLen1Changed.Invoke(xxx);
+            if (double.TryParse(tbCable1.Text, out value))
+                CableLen1Changed.Invoke(value);
 
-            if (double.TryParse(tbCable2.Text, out xxx))
-                CableLen2Changed.Invoke(xxx);
+            if (double.TryParse(tbCable2.Text, out value))
+                CableLen2Changed.Invoke(value);
         }
 
         /// <summary>
@@ -1112,7 +1111,7 @@ namespace ctlHarmCalcLib
         /// </summary>
         private void rbSource2_MouseClick(object sender, MouseEventArgs e)
         {
-            double xxx1, xxx2;
+            double rating, subTrans;
 
             rbSource1.Checked = false;
             rbSource2.Checked = true;
@@ -1183,16 +1182,14 @@ namespace ctlHarmCalcLib
             SourceChanged.Invoke(2);
             try
             {
-                xxx1 = double.Parse(tbGeneratorRating.Text);
-                xxx2 = double.Parse(tbSubTransReact.Text);
-                GeneratorRatingChanged.Invoke(xxx1);
-                GeneratorSubTransChanged.Invoke(xxx2);
+                rating = double.Parse(tbGeneratorRating.Text);
+                subTrans = double.Parse(tbSubTransReact.Text);
+                GeneratorRatingChanged.Invoke(rating);
+                GeneratorSubTransChanged.Invoke(subTrans);
                 // Raises EstimatedFaultLevelChanged, because bInitialising is false by now.
                 CalculateEstimatedFaultLevel();
-                xxx1 = double.Parse(tbCable1.Text);
-                CableLen1Changed.Invoke(xxx1);
-                xxx1 = double.Parse(tbCable2.Text);
-                CableLen2Changed.Invoke(xxx1);
+                CableLen1Changed.Invoke(double.Parse(tbCable1.Text));
+                CableLen2Changed.Invoke(double.Parse(tbCable2.Text));
             }
             catch
             {
@@ -1205,7 +1202,7 @@ namespace ctlHarmCalcLib
         /// </summary>
         private void rbSource3_MouseClick(object sender, MouseEventArgs e)
         {
-            double xxx1, xxx2;
+            double rating, subTrans;
 
             rbSource1.Checked = false;
             rbSource2.Checked = false;
@@ -1275,13 +1272,12 @@ namespace ctlHarmCalcLib
             SourceChanged.Invoke(3);
             try
             {
-                xxx1 = double.Parse(tbGeneratorRating.Text);
-                xxx2 = double.Parse(tbSubTransReact.Text);
-                GeneratorRatingChanged.Invoke(xxx1);
-                GeneratorSubTransChanged.Invoke(xxx2);
+                rating = double.Parse(tbGeneratorRating.Text);
+                subTrans = double.Parse(tbSubTransReact.Text);
+                GeneratorRatingChanged.Invoke(rating);
+                GeneratorSubTransChanged.Invoke(subTrans);
                 CalculateEstimatedFaultLevel();
-                xxx1 = double.Parse(tbCable1.Text);
-                CableLen1Changed.Invoke(xxx1);
+                CableLen1Changed.Invoke(double.Parse(tbCable1.Text));
             }
             catch
             {
@@ -1339,10 +1335,10 @@ namespace ctlHarmCalcLib
             CalcMethodChangedPCC1.Invoke(0);
             
             // An empty, blank or unreadable box counts as 0.
-            double xxx;
-            if (!double.TryParse(tbFaultLevel1.Text, out xxx))
-                xxx = 0;
-            FaultLevelChangedPCC1.Invoke(xxx);
+            double faultLevel;
+            if (!double.TryParse(tbFaultLevel1.Text, out faultLevel))
+                faultLevel = 0;
+            FaultLevelChangedPCC1.Invoke(faultLevel);
         }
 
         private void rbPCC12_MouseClick(object sender, MouseEventArgs e)
@@ -1419,10 +1415,10 @@ namespace ctlHarmCalcLib
             CalcMethodChangedPCC2.Invoke(0);
 
             // An empty, blank or unreadable box counts as 0.
-            double xxx;
-            if (!double.TryParse(tbFaultLevel2.Text, out xxx))
-                xxx = 0;
-            FaultLevelChangedPCC2.Invoke(xxx);
+            double faultLevel;
+            if (!double.TryParse(tbFaultLevel2.Text, out faultLevel))
+                faultLevel = 0;
+            FaultLevelChangedPCC2.Invoke(faultLevel);
         }
 
         private void rbPCC22_MouseClick(object sender, MouseEventArgs e)
@@ -1507,8 +1503,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1530,8 +1525,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1551,8 +1545,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1572,8 +1565,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1593,8 +1585,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1614,8 +1605,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1635,8 +1625,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1656,8 +1645,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1677,8 +1665,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1703,8 +1690,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1729,8 +1715,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1765,8 +1750,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1785,8 +1769,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1818,13 +1801,13 @@ namespace ctlHarmCalcLib
         /// </summary>
         private void CalculateEstimatedFaultLevel()
         {
-            double gRating, gPctSubTRating;
-            if (!double.TryParse(tbGeneratorRating.Text, out gRating) || !double.TryParse(tbSubTransReact.Text, out gPctSubTRating))
+            double gRating, gPctSubTReact;
+            if (!double.TryParse(tbGeneratorRating.Text, out gRating) || !double.TryParse(tbSubTransReact.Text, out gPctSubTReact))
                 return;
-            double pctvalue = Math.Round((gRating * 100 / gPctSubTRating), 2);
+            double estFaultLevel = Math.Round((gRating * 100 / gPctSubTReact), 2);
             if (!bInitialising)
-                EstimatedFaultLevelChanged.Invoke(pctvalue);
-            labEstFL.Text = pctvalue.ToString() + " MVA";
+                EstimatedFaultLevelChanged.Invoke(estFaultLevel);
+            labEstFL.Text = estFaultLevel.ToString() + " MVA";
         }
 
         private void tbGeneratorRating_TextChanged(object sender, EventArgs e)
@@ -1838,8 +1821,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1862,8 +1844,7 @@ namespace ctlHarmCalcLib
             }
             catch (Exception x)
             {
-                string errmsg = x.Message;
-                MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1936,8 +1917,7 @@ namespace ctlHarmCalcLib
                 }
                 catch (Exception x)
                 {
-                    string errmsg = x.Message;
-                    MessageBox.Show(errmsg, rm.GetString("StrErrorTitle"),
+                    MessageBox.Show(x.Message, rm.GetString("StrErrorTitle"),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -1978,7 +1958,7 @@ namespace ctlHarmCalcLib
         }
 
         /// <summary>
-        /// Normal duty takes the supply reactor rating, and any other duty takes the HVDC one. An
+        /// Normal duty takes the normal-duty reactor, and any other duty the heavy-duty one. An
         /// unticked box writes "0". Without a readable supply voltage the cell keeps its value
         /// until one is entered.
         /// </summary>
@@ -1987,13 +1967,12 @@ namespace ctlHarmCalcLib
             string driveType = (string)dataGridView1.Rows[row].Cells["Column1"].Value;
             string driveModel = (string)dataGridView1.Rows[row].Cells["Column2"].Value;
             string driveOverload = (string)dataGridView1.Rows[row].Cells["Column3"].Value;
-            string aSuppRating = "";
-            string aHvdcRating = "";
-            double aSuppReact = 0;
-            double aHvdcReact = 0;
-            bool missingReactor = false;
-            // Passed as true for 50 Hz.
-            bool Frequency = rbFrequency1.Checked;
+            string normalReactor = "";
+            string heavyReactor = "";
+            double vmin = 0;
+            double vmax = 0;
+            bool bHeavy = false;
+            bool isFiftyHz = rbFrequency1.Checked;
             double secVoltage;
             if (rbSource3.Checked)
             {
@@ -2003,19 +1982,19 @@ namespace ctlHarmCalcLib
             {
                 if (!double.TryParse(cbSecPCC2.Text, out secVoltage)) return;
             }
-            CalcHarmonics xxCalc = new CalcHarmonics(driveType, driveModel, secVoltage, Frequency);
-            xxCalc.GetReactorValues(driveType, driveModel, ref aHvdcRating, ref aSuppRating, ref aSuppReact, ref aHvdcReact, ref missingReactor);
+            CalcHarmonics calc = new CalcHarmonics(driveType, driveModel, secVoltage, isFiftyHz);
+            calc.GetReactorValues(driveType, driveModel, ref heavyReactor, ref normalReactor, ref vmin, ref vmax, ref bHeavy);
             if (driveOverload == "Normal")
             {
                 if (isChecked)
-                    dataGridView1.Rows[row].Cells["Column10"].Value = aSuppRating;        // Recommended reactor
+                    dataGridView1.Rows[row].Cells["Column10"].Value = normalReactor;        // Recommended reactor
                 else
                     dataGridView1.Rows[row].Cells["Column10"].Value = "0";
             }
             else // heavy
             {
                 if (isChecked)
-                    dataGridView1.Rows[row].Cells["Column10"].Value = aHvdcRating;
+                    dataGridView1.Rows[row].Cells["Column10"].Value = heavyReactor;
                 else
                     dataGridView1.Rows[row].Cells["Column10"].Value = "0";
             }
@@ -2086,16 +2065,16 @@ namespace ctlHarmCalcLib
                     {
                         string dType = (string)dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells["Column1"].Value;
                         string dModel = (string)dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells["Column2"].Value;
-                        string sResult = "";
-                        string sSupp = "";
-                        double dCost = 0;
-                        double dPrice = 0;
-                        bool bDataFound = false;
-                        // The reactor lookup reports, through bDataFound, whether data exists for
-                        // this model. Without data, the duty falls back to Normal. The reactance
-                        // cell is then refreshed and reads "0" when the reactor box is unticked.
-                        xCalc.GetReactorValues(dType, dModel, ref sResult, ref sSupp, ref dCost, ref dPrice, ref bDataFound);
-                        if (!bDataFound)
+                        string heavyReactor = "";
+                        string normalReactor = "";
+                        double vmin = 0;
+                        double vmax = 0;
+                        bool bHeavy = false;
+                        // The duty falls back to Normal unless the model has heavy-duty reactors; a
+                        // model that is not found leaves bHeavy false. The reactance cell is then
+                        // refreshed and reads "0" when the reactor box is unticked.
+                        xCalc.GetReactorValues(dType, dModel, ref heavyReactor, ref normalReactor, ref vmin, ref vmax, ref bHeavy);
+                        if (!bHeavy)
                         {
                             dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells["Column3"].Value = "Normal";
                         }
