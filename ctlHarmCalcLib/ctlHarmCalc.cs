@@ -279,7 +279,8 @@ namespace ctlHarmCalcLib
             rbNoHarmonics2.Checked = isHarmonics25 ? false : true;
 
             // This resets the primary to the list default. If the location is PCC1, it also writes
-            // a default fault level, and 1037 and 1039 later replace both values.
+            // a default fault level; the tbPrimary and tbFaultLevel assignments below replace both
+            // values.
             SetPrimaryVoltageList( );
 			// The parameter shares its name with the field, so this.bGotReactors is needed. The
 			// later checks read the parameter, which holds the same value.
@@ -704,15 +705,14 @@ namespace ctlHarmCalcLib
             // a new value.
             if ( tbPrimary.Text == "" )
                 return;
-            double tbv;
+            double primaryVoltage;
             try
             {
-                tbv = Double.Parse( tbPrimary.Text );
+                primaryVoltage = Double.Parse( tbPrimary.Text );
             }
             catch ( Exception ex )
             {
-                string result = ex.Message;
-                MessageBox.Show( result, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
+                MessageBox.Show( ex.Message, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
                 return;
             }
             labPrimary.Text = tbPrimary.Text + " kV";
@@ -720,7 +720,7 @@ namespace ctlHarmCalcLib
 			// before the new default fault level.
 			if ( !bInitialising )
 			{
-				PrimaryChanged( tbv );
+				PrimaryChanged( primaryVoltage );
 				ShowDefaultLevel( rbLocation1.Checked );
 			}
 		}
@@ -744,8 +744,7 @@ namespace ctlHarmCalcLib
             }
             catch ( Exception ex )
             {
-                string result = ex.Message;
-                MessageBox.Show( result, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
+                MessageBox.Show( ex.Message, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
                 return;
             }
 
@@ -777,8 +776,7 @@ namespace ctlHarmCalcLib
             }
             catch ( Exception ex )
             {
-                string result = ex.Message;
-                MessageBox.Show( result, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
+                MessageBox.Show( ex.Message, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
                 return;
             }
 
@@ -807,8 +805,7 @@ namespace ctlHarmCalcLib
             }
             catch ( Exception ex )
             {
-                string result = ex.Message;
-                MessageBox.Show( result, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
+                MessageBox.Show( ex.Message, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
                 return;
             }
 
@@ -836,8 +833,7 @@ namespace ctlHarmCalcLib
             }
             catch ( Exception ex )
             {
-                string result = ex.Message;
-                MessageBox.Show( result, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
+                MessageBox.Show( ex.Message, rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
                 return;
             }
 
@@ -915,60 +911,60 @@ namespace ctlHarmCalcLib
             string[ ] driveData = new string[ ndrives ];
             for ( int i = 0; i < ndrives; i++ )
             {
-                string ams = ( string ) dataGridView1.Rows[ i ].Cells[ "Column8" ].Value;
-                if ( ams == "" || ams == null )
-                    ams = "0";
+                string reactor = ( string ) dataGridView1.Rows[ i ].Cells[ "Column8" ].Value;
+                if ( reactor == "" || reactor == null )
+                    reactor = "0";
 
                 bool err = false;
-                string newillus = ( string ) dataGridView1.Rows[ i ].Cells[ "Column5" ].Value;
-                if ( newillus == null )
-                    newillus = "0";
-                newillus = newillus.Trim( );
-                if ( newillus == "" )
-                    newillus = "0";
+                string qty = ( string ) dataGridView1.Rows[ i ].Cells[ "Column5" ].Value;
+                if ( qty == null )
+                    qty = "0";
+                qty = qty.Trim( );
+                if ( qty == "" )
+                    qty = "0";
 
-                string newrkva = ( string ) dataGridView1.Rows[ i ].Cells[ "Column6" ].Value;
-                if ( newrkva == null )
-                    newrkva = "0";
-                newrkva = newrkva.Trim( );
-                if ( newrkva == "" )
-                    newrkva = "0";
+                string load = ( string ) dataGridView1.Rows[ i ].Cells[ "Column6" ].Value;
+                if ( load == null )
+                    load = "0";
+                load = load.Trim( );
+                if ( load == "" )
+                    load = "0";
 
-                string newrxfm = ( string ) dataGridView1.Rows[ i ].Cells[ "Column7" ].Value;
-                if ( newrxfm == null )
-                    newrxfm = "0";
-                newrxfm = newrxfm.Trim( );
-                if ( newrxfm == "" )
-                    newrxfm = "0";
+                string duty = ( string ) dataGridView1.Rows[ i ].Cells[ "Column7" ].Value;
+                if ( duty == null )
+                    duty = "0";
+                duty = duty.Trim( );
+                if ( duty == "" )
+                    duty = "0";
 
                 // A numeric field that does not parse is saved as "0". The warning is shown once
                 // for each bad row, not once per call.
                 try
                 {
-                    double.Parse( newillus );
+                    double.Parse( qty );
                 }
                 catch
                 {
                     err = true;
-                    newillus = "0";
+                    qty = "0";
                 }
                 try
                 {
-                    double.Parse( newrkva );
+                    double.Parse( load );
                 }
                 catch
                 {
                     err = true;
-                    newrkva = "0";
+                    load = "0";
                 }
                 try
                 {
-                    double.Parse( newrxfm );
+                    double.Parse( duty );
                 }
                 catch
                 {
                     err = true;
-                    newrxfm = "0";
+                    duty = "0";
                 }
 
                 if ( err )
@@ -976,17 +972,17 @@ namespace ctlHarmCalcLib
 					MessageBox.Show( rm.GetString( "StrGridError" ), rm.GetString( "StrErrorTitle" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
                 }
 
-                // Row format is drive, model, effect, Column4, quantity, Column6, Column7, reactor
-                // flag, Column9, separated by commas. SetGridData parses this same order. A null
+                // Row format is drive, model, rating, pulses, quantity, load, duty, reactor flag,
+                // reactance, separated by commas. SetGridData parses this same order. A null
                 // cell becomes an empty field because string concatenation treats null as "".
                 driveData[ i ] = @"" + ( string ) dataGridView1.Rows[ i ].Cells[ "Column1" ].Value + "," +
                     ( string ) dataGridView1.Rows[ i ].Cells[ "Column2" ].Value + "," +
                     ( string ) dataGridView1.Rows[ i ].Cells[ "Column3" ].Value + "," +
                     ( string ) dataGridView1.Rows[ i ].Cells[ "Column4" ].Value + "," +
-                    newillus + "," +
-                    newrkva + "," +
-                    newrxfm + "," +
-                    ams + "," +
+                    qty + "," +
+                    load + "," +
+                    duty + "," +
+                    reactor + "," +
                     ( string ) dataGridView1.Rows[ i ].Cells[ "Column9" ].Value;
             }
             return ( driveData );
@@ -1086,14 +1082,14 @@ namespace ctlHarmCalcLib
                 if ( model.Trim() == "" )
                     continue;
 
-				string illus = ( string ) dataGridView1.Rows[ i ].Cells[ "Column5" ].Value;
+				string qty = ( string ) dataGridView1.Rows[ i ].Cells[ "Column5" ].Value;
 
-				int i1 = 0;
+				int nQty = 0;
 				try
 				{
-					if ( illus == null || illus.Trim() == "" )
-						illus = "0";
-					i1 = int.Parse( illus );
+					if ( qty == null || qty.Trim() == "" )
+						qty = "0";
+					nQty = int.Parse( qty );
 				}
 				catch
 				{
@@ -1102,11 +1098,11 @@ namespace ctlHarmCalcLib
 					return;
 				}
 
-				if ( i1 > 0 )
+				if ( nQty > 0 )
 				{
 					// For example, quantity 3 of HV001 shows as "03  HV001". If the ratio is not
 					// 1, it shows as "03  HV001 * 1.05 *".
-					string name = i1.ToString( @"#00" ) + "  " + model;
+					string name = nQty.ToString( @"#00" ) + "  " + model;
 
 					CalcHarmonics harm = new CalcHarmonics( drive, model, driveVolts, false );
 					double ratio = 0;
@@ -1163,8 +1159,8 @@ namespace ctlHarmCalcLib
 						// a null name, gets the same reset.
 						if ( !ptcalc.TestModel( drvname, modelname ) )
 						{
-							DataGridViewComboBoxColumn ff = dataGridView1.Columns[ 0 ] as DataGridViewComboBoxColumn;
-							drvname = ff.Items[ 0 ].ToString( );
+							DataGridViewComboBoxColumn driveColumnCtrl = dataGridView1.Columns[ 0 ] as DataGridViewComboBoxColumn;
+							drvname = driveColumnCtrl.Items[ 0 ].ToString( );
 							dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value = drvname;
 							dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column3" ].Value = "Normal";
 							dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column4" ].Value = "6";
@@ -1176,8 +1172,8 @@ namespace ctlHarmCalcLib
 					}
 					catch
 					{
-						DataGridViewComboBoxColumn ff = dataGridView1.Columns[ 0 ] as DataGridViewComboBoxColumn;
-						string drvname = ff.Items[ 0 ].ToString( );
+						DataGridViewComboBoxColumn driveColumnCtrl = dataGridView1.Columns[ 0 ] as DataGridViewComboBoxColumn;
+						string drvname = driveColumnCtrl.Items[ 0 ].ToString( );
 						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value = drvname;
 						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column3" ].Value = "Normal";
 						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column4" ].Value = "6";
@@ -1196,17 +1192,17 @@ namespace ctlHarmCalcLib
                         string drvname = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value;
                         string modelname = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column2" ].Value;
 
-                        string reactorstry = "";
-                        string reactorsok = "";
-                        double value1 = 0.0;
-                        double value2 = 0.0;
-                        bool err = false;
+                        string normalReactor = "";
+                        string heavyReactor = "";
+                        double vmin = 0.0;
+                        double vmax = 0.0;
+                        bool bHeavy = false;
 
-                        ptcalc.GetReactorValues( drvname, modelname, ref reactorsok, ref reactorstry, ref value1, ref value2, ref err );
+                        ptcalc.GetReactorValues( drvname, modelname, ref heavyReactor, ref normalReactor, ref vmin, ref vmax, ref bHeavy );
 
-						// Effect is forced back to "Normal" whenever GetReactorValues reports no
-						// error. A different effect stays only when err is set.
-						if ( !err )
+						// The rating is forced back to "Normal" unless the model has heavy-duty
+						// reactors.
+						if ( !bHeavy )
 						{
 							dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column3" ].Value = "Normal";
 						}
@@ -1216,19 +1212,19 @@ namespace ctlHarmCalcLib
                     break;
                 case 4:
                     {
-                        string illus = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column5" ].Value;
+                        string qty = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column5" ].Value;
                         try
                         {
-                            if ( illus == null || illus.Trim() == "" )
-                                illus = "0";
-                            int.Parse( illus );
+                            if ( qty == null || qty.Trim() == "" )
+                                qty = "0";
+                            int.Parse( qty );
                         }
                         catch
                         {
                             // A quantity that is not a whole number is replaced by "0", and the
                             // drive list is not refilled for this edit.
-                            illus = "0";
-                            dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column5" ].Value = illus;
+                            qty = "0";
+                            dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column5" ].Value = qty;
                             return;
                         }
                         FillDriveListbox( );
@@ -1236,33 +1232,33 @@ namespace ctlHarmCalcLib
                     break;
                 case 5:
                     {
-                        string rkva = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column6" ].Value;
+                        string load = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column6" ].Value;
                         try
                         {
-                            if ( rkva == null || rkva.Trim() == "" )
-                                rkva = "0";
-                            int.Parse( rkva );
+                            if ( load == null || load.Trim() == "" )
+                                load = "0";
+                            int.Parse( load );
                         }
                         catch
                         {
-                            rkva = "0";
-                            dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column6" ].Value = rkva;
+                            load = "0";
+                            dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column6" ].Value = load;
                         }
                     }
                     break;
                 case 6:
                     {
-                        string rxfmr = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column7" ].Value;
+                        string duty = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column7" ].Value;
                         try
                         {
-                            if ( rxfmr == null || rxfmr.Trim() == "" )
-                                rxfmr = "0";
-                            int.Parse( rxfmr );
+                            if ( duty == null || duty.Trim() == "" )
+                                duty = "0";
+                            int.Parse( duty );
                         }
                         catch
                         {
-                            rxfmr = "0";
-                            dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column7" ].Value = rxfmr;
+                            duty = "0";
+                            dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column7" ].Value = duty;
                         }
                     }
                     break;
@@ -1291,18 +1287,18 @@ namespace ctlHarmCalcLib
                     }
                     else
                     {
-                        bool ams = false;
+                        bool anyTicked = false;
                         // Unticking one row clears bGotReactors only when no other row still has
                         // its reactor ticked.
                         for ( int i = 0; i < dataGridView1.RowCount; i++ )
                         {
                             if ( (string)dataGridView1.Rows[ i ].Cells[ "Column8" ].Value == "1" )
                             {
-                                ams = true;
+                                anyTicked = true;
                                 break;
                             }
                         }
-                        if ( !ams )
+                        if ( !anyTicked )
                         {
                             bGotReactors = false;
 							ReactorChanged( false );
@@ -1334,13 +1330,13 @@ namespace ctlHarmCalcLib
         {
             string drive = ( string ) dataGridView1.Rows[ row ].Cells[ "Column1" ].Value;
             string model = ( string ) dataGridView1.Rows[ row ].Cells[ "Column2" ].Value;
-            string effect = ( string ) dataGridView1.Rows[ row ].Cells[ "Column3" ].Value;
+            string rating = ( string ) dataGridView1.Rows[ row ].Cells[ "Column3" ].Value;
             
-            string reactorsTry = "";
-            string reactorsOk = "";
-            double try1 = 0;
-			double try2 = 0;
-			bool err = false;
+            string normalReactor = "";
+            string heavyReactor = "";
+            double vmin = 0;
+			double vmax = 0;
+			bool bHeavy = false;
             bool is50hz = rbFrequency1.Checked;
             // The reactor values depend on drive voltage and frequency. For this reason,
             // CalcReactance reruns this method after either of them changes. Without a readable
@@ -1350,21 +1346,21 @@ namespace ctlHarmCalcLib
                 return;
             
             CalcHarmonics harm1 = new CalcHarmonics(drive, model, voltage, is50hz);
-            harm1.GetReactorValues( drive, model, ref reactorsOk, ref reactorsTry, ref try1, ref try2, ref err );
+            harm1.GetReactorValues( drive, model, ref heavyReactor, ref normalReactor, ref vmin, ref vmax, ref bHeavy );
 
-			// The "Normal" effect uses the reactorsTry value, and any other effect uses
-			// reactorsOk. An unticked reactor always shows "0".
-			if ( effect == "Normal" )
+			// The "Normal" rating uses the normal-duty reactor, and any other rating the
+			// heavy-duty one. An unticked reactor always shows "0".
+			if ( rating == "Normal" )
 			{
 				if ( isChecked )
-					dataGridView1.Rows[ row ].Cells[ "Column9" ].Value = reactorsTry;
+					dataGridView1.Rows[ row ].Cells[ "Column9" ].Value = normalReactor;
 				else
 					dataGridView1.Rows[ row ].Cells[ "Column9" ].Value = "0";
 			}
 			else
 			{
 				if ( isChecked )
-					dataGridView1.Rows[ row ].Cells[ "Column9" ].Value = reactorsOk;
+					dataGridView1.Rows[ row ].Cells[ "Column9" ].Value = heavyReactor;
 				else
 					dataGridView1.Rows[ row ].Cells[ "Column9" ].Value = "0";
 			}
@@ -1380,18 +1376,18 @@ namespace ctlHarmCalcLib
 			// Mono enters the current cell while the constructor refills the drive lists.
 			if ( bInitialising ) return;
 			// Entering the drive or model cell of a row without a drive sets the first listed drive
-			// and the defaults Normal, 6, 1, 100, 100 for effect, Column4, quantity, Column6 and
-			// Column7. A filled row keeps its entries.
+			// and the defaults Normal, 6, 1, 100, 100 for rating, pulses, quantity, load and
+			// duty. A filled row keeps its entries.
 			if ( dataGridView1.CurrentCell.ColumnIndex == 0 || dataGridView1.CurrentCell.ColumnIndex == 1 )
 			{
-				DataGridViewComboBoxColumn show = dataGridView1.Columns[ 0 ] as DataGridViewComboBoxColumn;
+				DataGridViewComboBoxColumn driveColumnCtrl = dataGridView1.Columns[ 0 ] as DataGridViewComboBoxColumn;
 				string drvname;
 				try
 				{
 					drvname = ( string ) dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value;
 					if ( drvname == null || drvname == "" )
 					{
-						drvname = show.Items[ 0 ].ToString( );
+						drvname = driveColumnCtrl.Items[ 0 ].ToString( );
 						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value = drvname;
 						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column3" ].Value = "Normal";
 						dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column4" ].Value = "6";
@@ -1402,7 +1398,7 @@ namespace ctlHarmCalcLib
 				}
 				catch
 				{
-					drvname = show.Items[ 0 ].ToString( );
+					drvname = driveColumnCtrl.Items[ 0 ].ToString( );
 					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column1" ].Value = drvname;
 					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column3" ].Value = "Normal";
 					dataGridView1.Rows[ dataGridView1.CurrentRow.Index ].Cells[ "Column4" ].Value = "6";
