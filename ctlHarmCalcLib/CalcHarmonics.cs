@@ -35,7 +35,7 @@ namespace ctlHarmCalcLib
         private bool isFiftyHz;
         private double supplyFrequency; //50 or 60Hz supply frequency
         private double primaryVoltage; //primary voltage for xfmr, in kV, used for G5/4 calc
-        private double faultLevel; //in kVA, used for G5/4 calc
+        private double faultLevel; //in MVA, used for G5/4 calc
         private double ratedPower; //rated power for selected drive
 
         private double rmsCurrentFL=0.0; //full load to 50% load, for 6/12/18 pulse
@@ -764,9 +764,9 @@ namespace ctlHarmCalcLib
         /// </summary>
         public void GetBasicCalculatedData(ref double[] hAmpLV, ref double[] hAmpMV, ref double[] hVolt, ref double rmsAmpLV, ref double rmsHampLV, ref double rmsAmpHV, ref double nomAmpTHD, ref double nomVoltTHD)
         {
-            double strAmpLV = 0.0;
-            double strAmpHV = 0.0;
-            double strVoltPCC = 0.0;
+            double sumSqAmpLV = 0.0;
+            double sumSqAmpHV = 0.0;
+            double sumSqVoltPCC = 0.0;
             nomAmpTHD = 0.0;
             for (int i = 0; i < 50; i++)
             {
@@ -841,16 +841,16 @@ namespace ctlHarmCalcLib
                 // whatever value they held before.
                 if (i > 1) //>fundamental only
                 {
-                    // The fault level is in kVA, so V²/(kVA) would need a further 1/1000 to give
-                    // ohms. The factor written here is 0.000001, and it is a float literal, so it
-                    // carries single-precision rounding.
-                    vScc = driveVoltage * driveVoltage / faultLevel * 0.000001f; //fault level in kVA, get impedance in Ohms along PCC row
+                    // The fault level is in MVA, so V²/(MVA) needs the factor 0.000001 to give
+                    // ohms. It is written as a float literal, so it carries single-precision
+                    // rounding.
+                    vScc = driveVoltage * driveVoltage / faultLevel * 0.000001f; //fault level in MVA, get impedance in Ohms along PCC row
                     // Harmonic voltage is the impedance at the fundamental, scaled by the harmonic
                     // order i, times the harmonic current, as a percent of drive voltage, times
-                    // √3. For example, with a 400 V drive, a 10 kVA fault level and 1 A at i = 5:
+                    // √3. For example, with a 400 V drive, a 10 MVA fault level and 1 A at i = 5:
                     // vScc = 0.016, and 1 × 0.016 / 400 × 100 × 5 × 1.732 ≈ 0.0346 %.
-                    harmVoltagePCC[i] = harmCurrentLV[i] * vScc / driveVoltage * 100.0 * i * (double)Math.Sqrt(3);
-                    strVoltPCC = strVoltPCC + harmVoltagePCC[i] * harmVoltagePCC[i]; //nominal value of voltage THD, voltage unbalance not incl
+                    harmVoltagePCC[i] = harmCurrentLV[i] * vScc / driveVoltage * 100.0 * i * Math.Sqrt(3);
+                    sumSqVoltPCC = sumSqVoltPCC + harmVoltagePCC[i] * harmVoltagePCC[i]; //nominal value of voltage THD, voltage unbalance not incl
                 }
             }
 
@@ -865,20 +865,20 @@ namespace ctlHarmCalcLib
             }
 
             //rms value of all array, or up to the 25th when calc25Harmonics is set
-            strAmpLV = 0.0;
-            strAmpHV = 0.0;
-            strVoltPCC = 0.0;
+            sumSqAmpLV = 0.0;
+            sumSqAmpHV = 0.0;
+            sumSqVoltPCC = 0.0;
             for (int i = 0; i < (calc25Harmonics ? 26 : 50); i++)
             {
-                strAmpLV = strAmpLV + hAmpLV[i] * hAmpLV[i];
-                strAmpHV = strAmpHV + hAmpMV[i] * hAmpMV[i];
-                strVoltPCC = strVoltPCC + hVolt[i] * hVolt[i];
+                sumSqAmpLV = sumSqAmpLV + hAmpLV[i] * hAmpLV[i];
+                sumSqAmpHV = sumSqAmpHV + hAmpMV[i] * hAmpMV[i];
+                sumSqVoltPCC = sumSqVoltPCC + hVolt[i] * hVolt[i];
             }
-            rmsAmpLV = (double)Math.Sqrt(strAmpLV);
-            rmsAmpHV = (double)Math.Sqrt(strAmpHV);
+            rmsAmpLV = Math.Sqrt(sumSqAmpLV);
+            rmsAmpHV = Math.Sqrt(sumSqAmpHV);
             // This is the RMS of all harmonics except the fundamental at index 1. Index 0 is
             // included if it is non-zero.
-            rmsHampLV = (double)Math.Sqrt(strAmpLV - hAmpLV[1] * hAmpLV[1]);
+            rmsHampLV = Math.Sqrt(sumSqAmpLV - hAmpLV[1] * hAmpLV[1]);
 
             // Current THD is harmonic RMS as a percent of the fundamental. A zero fundamental
             // returns 0 rather than dividing by zero.
@@ -887,7 +887,7 @@ namespace ctlHarmCalcLib
             // The sum of squares of percent harmonic voltages is already a percentage, so voltage
             // THD is its square root with no further division. Index 1 is never set in
             // harmVoltagePCC, so the fundamental does not contribute.
-            nomVoltTHD = (double)Math.Sqrt(strVoltPCC);
+            nomVoltTHD = Math.Sqrt(sumSqVoltPCC);
 
         }
 
@@ -934,8 +934,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            tbl7[i] = str;
+                            tbl7[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -957,8 +956,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            tbl121[i] = str;
+                            tbl121[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -980,8 +978,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            tbl122[i] = str;
+                            tbl122[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1039,8 +1036,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            plv[i] = str;
+                            plv[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1062,8 +1058,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            pmv[i] = str;
+                            pmv[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1085,8 +1080,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            phv[i] = str;
+                            phv[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1108,8 +1102,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            pxhv[i] = str;
+                            pxhv[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1165,8 +1158,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[0,i] = str;
+                            limits[0,i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1188,8 +1180,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[1, i] = str;
+                            limits[1, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1211,8 +1202,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[2, i] = str;
+                            limits[2, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1234,8 +1224,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[3, i] = str;
+                            limits[3, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1257,8 +1246,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[4, i] = str;
+                            limits[4, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1280,8 +1268,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits2[i] = str;
+                            limits2[i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1333,8 +1320,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[0, i] = str;
+                            limits[0, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1356,8 +1342,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[1, i] = str;
+                            limits[1, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1379,8 +1364,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[2, i] = str;
+                            limits[2, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
@@ -1402,8 +1386,7 @@ namespace ctlHarmCalcLib
                         else if (reader.NodeType == XmlNodeType.Element && reader.Name == "limit")
                         {
                             int i = int.Parse(reader.GetAttribute("num"));
-                            double str = double.Parse(reader.GetAttribute("value"));
-                            limits[3, i] = str;
+                            limits[3, i] = double.Parse(reader.GetAttribute("value"));
                         }
                     }
                 }
