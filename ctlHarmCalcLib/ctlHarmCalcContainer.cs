@@ -707,27 +707,27 @@ namespace ctlHarmCalcLib
 				// Fault levels are recomputed first so SetUSSystemInfo gets current values. A
 				// failed check leaves the earlier ones in place.
 				this.CalculateFaultLevels();
-				double gen, gen2;
+				double voltsPCC1, voltsPCC2;
 				// The voltage passed for each PCC depends on the source. A utility uses the two
 				// secondary voltages. An HV generator uses its HV output with the PCC2 secondary.
 				// An LV generator uses its LV output for both.
 				if (isUtility)
 				{
-					gen = secVoltsPCC1;
-					gen2 = secVoltsPCC2;
+					voltsPCC1 = secVoltsPCC1;
+					voltsPCC2 = secVoltsPCC2;
 				}
 				else if (isHVGen)
 				{
-					gen = genOutputHV;
-					gen2 = secVoltsPCC2;
+					voltsPCC1 = genOutputHV;
+					voltsPCC2 = secVoltsPCC2;
 				}
 				else
 				{
-					gen = genOutputLV;
-					gen2 = genOutputLV;
+					voltsPCC1 = genOutputLV;
+					voltsPCC2 = genOutputLV;
 				}
 				ctlHarmCalcResults1.SetUSSystemInfo(this.isUtility, this.isHVGen, this.isFiftyHz, this.isHarmonics25, this.fGeneratorRating, this.fSubTransReact, 
-					this.fFaultLevel, this.fFaultLevel2, this.fFaultLevel3, this.ratingPCC1, this.ratingPCC2, this.pctImpedancePCC1, this.pctImpedancePCC2, gen, gen2, 
+					this.fFaultLevel, this.fFaultLevel2, this.fFaultLevel3, this.ratingPCC1, this.ratingPCC2, this.pctImpedancePCC1, this.pctImpedancePCC2, voltsPCC1, voltsPCC2, 
 					this.sccPCC1, sccPCC2, this.maxLoadDemand, this.maxLoadDemand2, this.motorLoadPCC1, this.motorLoadPCC2, this.linearLoadPCC1, this.linearLoadPCC2, 
 					this.cMethod1, this.cMethod2, this.pPulse, this.pPulse2);
 				if (!ctlHarmCalcResults1.GetUSDriveHarmonics(ref harmCurrentLV, ref harmCurrentMVHV, ref harmVoltagePCC, ref harmVoltagePCC2, ref harmVoltagePCC3, 
@@ -961,17 +961,17 @@ namespace ctlHarmCalcLib
 		private void ctlHarmCalc1_PrimaryChanged(double value)
 		{
 			this.nPrimaryVoltage = value;
-			bool bIEC;
+			bool bG54Applies;
 			if ((this.nPrimaryVoltage == 6.6 || this.nPrimaryVoltage == 11.0 || this.nPrimaryVoltage == 20.0 || 
 				this.nPrimaryVoltage == 22.0) && this.isFiftyHz)
 			{
-				bIEC = true;
+				bG54Applies = true;
 			}
 			else
 			{
-				bIEC = false;
+				bG54Applies = false;
 			}
-			ctlHarmCalcResults1.DisableG54Button(bIEC);
+			ctlHarmCalcResults1.DisableG54Button(bG54Applies);
 		}
 
 		private void ctlHarmCalc1_SecondaryChanged(double value)
@@ -1166,10 +1166,9 @@ namespace ctlHarmCalcLib
 		/// </summary>
 		private void ctlHarmCalcResults1_NewIeeeLevels(double[] userLevels)
 		{
-			double[] tempLevels = userLevels;
 			for (int i = 0; i < 50; i++)
 			{
-				harmExistingVolts[0,i] = tempLevels[i];
+				harmExistingVolts[0,i] = userLevels[i];
 			}
 			int genType = this.isUtility?1:this.isHVGen?2:3;
             ctlHarmCalcResults1.ShowBasicHarmonics(this.IsUSVersion(), genType,
@@ -2168,70 +2167,70 @@ namespace ctlHarmCalcLib
 				StringFormat columnFormat2 = new StringFormat(StringFormatFlags.NoClip);
 				columnFormat2.Alignment = StringAlignment.Far;
 				columnFormat2.LineAlignment = StringAlignment.Far;
-				// Each drive record is one comma-separated string: name, rating, quantity and
-				// type, then for US an extra field, then the field read into intSubstr, then three
-				// more, the last running to the end of the string. Records must follow this
+				// Each drive record is one comma-separated string: drive, model, rating and
+				// pulses, then for US the power, then the quantity, load, duty, reactor flag and
+				// reactance, the last running to the end of the string. Records must follow this
 				// layout. With too few commas, IndexOf returns -1 and Substring throws. A
 				// non-number in a parsed field makes its Parse throw. A comma inside the name
 				// shifts every later field.
 				int num = driveData.Length;
 				for (int i = 0; i < num; i++)
 				{
-					string appSubstr = "0";
+					string powerSubstr = "0";
 					int temp = driveData[i].IndexOf(",");
 					string nameSubstr = driveData[i].Substring(0, temp);
 					int temp2 = driveData[i].IndexOf(",", temp+1);
-					string ratingSubstr = driveData[i].Substring(temp+1, temp2-temp-1);
-					// Rows with a blank rating are skipped, so empty grid rows print nothing.
-					if (ratingSubstr.Trim() == "") continue;
+					string modelSubstr = driveData[i].Substring(temp+1, temp2-temp-1);
+					// Rows with a blank model are skipped, so empty grid rows print nothing.
+					if (modelSubstr.Trim() == "") continue;
 					int temp3 = driveData[i].IndexOf(",", temp2+1);
-					string quantSubstr = driveData[i].Substring(temp2+1, temp3-temp2-1);
+					string ratingSubstr = driveData[i].Substring(temp2+1, temp3-temp2-1);
 					int temp4 = driveData[i].IndexOf(",", temp3+1);
-					string typeSubstr = driveData[i].Substring(temp3+1, temp4-temp3-1);
-					string intSubstr;
+					string pulsesSubstr = driveData[i].Substring(temp3+1, temp4-temp3-1);
+					string qtySubstr;
 					int temp5;
 					if (userType == "USA")
 					{
 						int temp6 = driveData[i].IndexOf(",", temp4+1);
-						appSubstr = driveData[i].Substring(temp4+1, temp6-temp4-1);
-						appSubstr = appSubstr.Trim();
-						if (appSubstr == "") appSubstr = "0";
+						powerSubstr = driveData[i].Substring(temp4+1, temp6-temp4-1);
+						powerSubstr = powerSubstr.Trim();
+						if (powerSubstr == "") powerSubstr = "0";
 						temp5 = driveData[i].IndexOf(",", temp6+1);
-						intSubstr = driveData[i].Substring(temp6+1, temp5-temp6-1);
-						intSubstr = intSubstr.Trim();
-						if (intSubstr == "") intSubstr = "0";
+						qtySubstr = driveData[i].Substring(temp6+1, temp5-temp6-1);
+						qtySubstr = qtySubstr.Trim();
+						if (qtySubstr == "") qtySubstr = "0";
 						// A US row is printed only if at least one of these two fields is
-						// non-zero. Other versions need the intSubstr field to be non-zero. The
-						// US power (appSubstr) may be fractional.
-						if (int.Parse(intSubstr) ==0 && double.Parse(appSubstr) == 0) continue;
+						// non-zero. Other versions need the qtySubstr field to be non-zero. The
+						// US power (powerSubstr) may be fractional.
+						if (int.Parse(qtySubstr) ==0 && double.Parse(powerSubstr) == 0) continue;
 					}
 					else
 					{
 						temp5 = driveData[i].IndexOf(",", temp4+1);
-						intSubstr = driveData[i].Substring(temp4+1, temp5-temp4-1);
-						intSubstr = intSubstr.Trim();
-						if (intSubstr == "") intSubstr = "0";
-						if (int.Parse(intSubstr) == 0) continue;
+						qtySubstr = driveData[i].Substring(temp4+1, temp5-temp4-1);
+						qtySubstr = qtySubstr.Trim();
+						if (qtySubstr == "") qtySubstr = "0";
+						if (int.Parse(qtySubstr) == 0) continue;
 					}
 					Rectangle leftRect = new Rectangle(pLeft+20, pPos, 120, smallHeight);
 					g.DrawString(nameSubstr, smallFont, Brushes.Black, leftRect, columnFormat);
 					Rectangle leftMiddleRect = new Rectangle(pLeft+120, pPos, 100, smallHeight);
-					g.DrawString(ratingSubstr, smallFont, Brushes.Black, leftMiddleRect, columnFormat);
+					g.DrawString(modelSubstr, smallFont, Brushes.Black, leftMiddleRect, columnFormat);
 					Rectangle middleRect = new Rectangle(pLeft+220, pPos, 60, smallHeight);
-					g.DrawString(quantSubstr, smallFont, Brushes.Black, middleRect, columnFormat);
+					g.DrawString(ratingSubstr, smallFont, Brushes.Black, middleRect, columnFormat);
 					Rectangle middleRightRect = new Rectangle(pLeft+280, pPos, 30, smallHeight);
-					g.DrawString(typeSubstr, smallFont, Brushes.Black, middleRightRect, columnFormat2);
+					g.DrawString(pulsesSubstr, smallFont, Brushes.Black, middleRightRect, columnFormat2);
 					if (userType == "USA")
 					{
-						if (appSubstr != "0")
+						if (powerSubstr != "0")
 						{
 							Rectangle right1Rect = new Rectangle(pLeft+370, pPos, 40, smallHeight);
-							g.DrawString(appSubstr, smallFont, Brushes.Black, right1Rect, columnFormat2);
+							g.DrawString(powerSubstr, smallFont, Brushes.Black, right1Rect, columnFormat2);
 						}
-						if (intSubstr != "0")
+						if (qtySubstr != "0")
 						{
 							Rectangle right2Rect = new Rectangle(pLeft+420, pPos, 30, smallHeight);
-							g.DrawString(intSubstr, smallFont, Brushes.Black, right2Rect, columnFormat2);
+							g.DrawString(qtySubstr, smallFont, Brushes.Black, right2Rect, columnFormat2);
 						}
 						int temp7 = driveData[i].IndexOf(",", temp5+1);
 						string rpcSubstr = driveData[i].Substring(temp5+1, temp7-temp5-1);
@@ -2253,7 +2252,7 @@ namespace ctlHarmCalcLib
 					else
 					{
 						Rectangle right1Rect = new Rectangle(pLeft+350, pPos, 30, smallHeight);
-						g.DrawString(intSubstr, smallFont, Brushes.Black, right1Rect, columnFormat2);
+						g.DrawString(qtySubstr, smallFont, Brushes.Black, right1Rect, columnFormat2);
 						int temp7 = driveData[i].IndexOf(",", temp5+1);
 						string rpcSubstr = driveData[i].Substring(temp5+1, temp7-temp5-1);
 						Rectangle right3Rect = new Rectangle(pLeft+410, pPos, 40, smallHeight);
@@ -2482,11 +2481,9 @@ namespace ctlHarmCalcLib
 			g.DrawLine(Pens.Black, pT1, pT2);
 			pPos += smallHeight;
 			// The invariant culture makes the footer date look the same on any locale.
-			DateTime currentDate = DateTime.Now;
-			g.DrawString(currentDate.ToString("f", System.Globalization.DateTimeFormatInfo.InvariantInfo), 
+			g.DrawString(DateTime.Now.ToString("f", System.Globalization.DateTimeFormatInfo.InvariantInfo), 
 				smallFont, Brushes.Black, pLeft+1, pPos);
-			string footText = rm.GetString("StrFooter1")+pageNo.ToString("0");
-			g.DrawString(footText, smallFont, Brushes.Black, pRight-80, pPos);
+			g.DrawString(rm.GetString("StrFooter1")+pageNo.ToString("0"), smallFont, Brushes.Black, pRight-80, pPos);
 			// A section not set on the results control counts as printed, so it never keeps
 			// HasMorePages true.
 			if (!ctlHarmCalcResults1.isG54Set()) bG54Printed = true;

@@ -71,12 +71,12 @@ namespace ctlHarmCalcLib
 			toolStripSeparator1.Visible = !hide;
 		}
 
-		/// <summary> bIEC is true when the primary is 6.6, 11, 20 or 22 kV at 50 Hz, the primaries
-		/// G5/4 stage 2 tables exist for: only then is the G5/4 assessment offered.</summary>
-		public void DisableG54Button( bool bIEC )
+		/// <summary> bG54Applies is true when the primary is 6.6, 11, 20 or 22 kV at 50 Hz, the
+		/// primaries G5/4 stage 2 tables exist for: only then is the G5/4 assessment offered.</summary>
+		public void DisableG54Button( bool bG54Applies )
 		{
-			tsbG54.Enabled = bIEC;
-			if ( !bIEC )
+			tsbG54.Enabled = bG54Applies;
+			if ( !bG54Applies )
 			{
 				bG54 = false;
 				tsbG54.Checked = false;
@@ -739,12 +739,12 @@ namespace ctlHarmCalcLib
 				if ( EnterLevels( rm.GetString( "StrVoltLevels" ), levels ) && NewUSIeeeLevels != null ) NewUSIeeeLevels( levels );
 				return;
 			}
-			double[ ] current = sender == tsbLVLevels ? harmExistingLV : sender == tsbMVLevels ? harmExistingMV
+			double[ ] existing = sender == tsbLVLevels ? harmExistingLV : sender == tsbMVLevels ? harmExistingMV
 				: sender == tsbS3Levels ? harmExistingS3 : Row( harmExistingVolts, 0 );
 			string caption = rm.GetString( sender == tsbLVLevels ? "strLVUserText" : sender == tsbMVLevels ? "strMVUserText"
 				: sender == tsbS3Levels ? "StrS3UserText" : "StrVoltLevels" );
 			double[ , ] single = new double[ 1, 50 ];
-			for ( int h = 0; h < 50; h++ ) single[ 0, h ] = current[ h ];
+			for ( int h = 0; h < 50; h++ ) single[ 0, h ] = existing[ h ];
 			if ( !EnterLevels( caption, single ) ) return;
 			double[ ] newLevels = Row( single, 0 );
 			UserLevelsChanged handler = sender == tsbLVLevels ? NewLVLevels : sender == tsbMVLevels ? NewMVLevels
