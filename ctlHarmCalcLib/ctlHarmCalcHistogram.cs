@@ -44,14 +44,14 @@ namespace ctlHarmCalcLib
 
         #endregion
 
-        //Amplitudes of Passenger Car Current (A)
+        //Amplitudes of LV harmonic currents (A)
         private double[] hAmpLV;
 
-        //Voltages at Points of Common Coupling (V)
+        //Harmonic voltages at the Points of Common Coupling (%)
         private double[,] hVolt;
-        //THD of Nominal Current (A)
+        //THD of Nominal Current (%)
         private double nomCurrentTHD;
-        //THD of Nominal Voltage (V)
+        //THD of Nominal Voltage at each PCC (%)
         private double[] nomVoltageTHD;
         //Number of Harmonics set to 25
         private bool isHarmonics25;
@@ -362,24 +362,24 @@ namespace ctlHarmCalcLib
                 {
                     // PlotY with start 0 and increment 1 puts each value at x equal to its index,
                     // so 26 points run from x = 0 to x = 25.
-                    double[] axisLoadVoltages = new double[26];
-                    axisLoadVoltages.Initialize();
+                    double[] axisHarmonicVoltages = new double[26];
+                    axisHarmonicVoltages.Initialize();
                     for (int i = 0; i < 26; i++)
                     {
-                        axisLoadVoltages[i] = hVolt[selectedPCC, i];
+                        axisHarmonicVoltages[i] = hVolt[selectedPCC, i];
                     }
-                    waveformPlot1.PlotY(axisLoadVoltages, 0, 1);
+                    waveformPlot1.PlotY(axisHarmonicVoltages, 0, 1);
                 }
                 else
                 {
                     // 50 points run from x = 0 to x = 49, inside xAxis1's fixed range of 0 to 50.
-                    double[] axisLoadVoltages = new double[50];
-                    axisLoadVoltages.Initialize();
+                    double[] axisHarmonicVoltages = new double[50];
+                    axisHarmonicVoltages.Initialize();
                     for (int i = 0; i < 50; i++)
                     {
-                        axisLoadVoltages[i] = hVolt[selectedPCC, i];
+                        axisHarmonicVoltages[i] = hVolt[selectedPCC, i];
                     }
-                    waveformPlot1.PlotY(axisLoadVoltages, 0, 1);
+                    waveformPlot1.PlotY(axisHarmonicVoltages, 0, 1);
                 }
             }
             else if (tsbALV.Checked)
@@ -387,23 +387,23 @@ namespace ctlHarmCalcLib
                 yAxis1.Caption = rm.GetString("StrBasic2");
                 if (isHarmonics25)
                 {
-                    double[] axisPassengerCarCurrent = new double[26];
-                    axisPassengerCarCurrent.Initialize();
+                    double[] axisHarmonicCurrent = new double[26];
+                    axisHarmonicCurrent.Initialize();
                     for (int i = 0; i < 26; i++)
                     {
-                        axisPassengerCarCurrent[i] = hAmpLV[i];
+                        axisHarmonicCurrent[i] = hAmpLV[i];
                     }
-                    waveformPlot1.PlotY(axisPassengerCarCurrent, 0, 1);
+                    waveformPlot1.PlotY(axisHarmonicCurrent, 0, 1);
                 }
                 else
                 {
-                    double[] axisPassengerCarCurrent = new double[50];
-                    axisPassengerCarCurrent.Initialize();
+                    double[] axisHarmonicCurrent = new double[50];
+                    axisHarmonicCurrent.Initialize();
                     for (int i = 0; i < 50; i++)
                     {
-                        axisPassengerCarCurrent[i] = hAmpLV[i];
+                        axisHarmonicCurrent[i] = hAmpLV[i];
                     }
-                    waveformPlot1.PlotY(axisPassengerCarCurrent, 0, 1);
+                    waveformPlot1.PlotY(axisHarmonicCurrent, 0, 1);
                 }
             }
 
@@ -413,11 +413,11 @@ namespace ctlHarmCalcLib
             {
                 // Only element 0 carries the value, so a single bar is drawn at x = 0 and element
                 // 1 stays 0 at x = 1.
-                double[] axisNominalCurrent = new double[2];
-                axisNominalCurrent.Initialize();
-                axisNominalCurrent[0] = nomCurrentTHD;
+                double[] axisNominalCurrentTHD = new double[2];
+                axisNominalCurrentTHD.Initialize();
+                axisNominalCurrentTHD[0] = nomCurrentTHD;
                 yAxis2.Caption = rm.GetString("StrBasic12");
-                waveformPlot2.PlotY(axisNominalCurrent, 0, 1);
+                waveformPlot2.PlotY(axisNominalCurrentTHD, 0, 1);
 
             }
             else if (tsbTHDVPCC.Checked)
