@@ -64,8 +64,8 @@ namespace ctlHarmCalcLib
         {
             InitializeComponent( );
             // Where Mono differs: the drive grid's checks and tick boxes, and the combo texts.
-            MonoMends.DriveGrid( dataGridView1, dataGridView1_CurrentCellDirtyStateChanged );
-            MonoMends.ComboTexts( tbPrimary, cbDriveVoltage );
+            MonoWorkarounds.DriveGrid( dataGridView1, dataGridView1_CurrentCellDirtyStateChanged );
+            MonoWorkarounds.ComboTexts( tbPrimary, cbDriveVoltage );
 
             // While bInitialising is true, the TextChanged handlers only update labels and raise
             // no events, so the host is not notified during setup.

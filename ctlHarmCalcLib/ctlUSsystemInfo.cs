@@ -94,8 +94,8 @@ namespace ctlHarmCalcLib
         {
             InitializeComponent();
             // Where Mono differs: the drive grid's checks and tick boxes, and the combo texts.
-            MonoMends.DriveGrid(dataGridView1, dataGridView1_CurrentCellDirtyStateChanged);
-            MonoMends.ComboTexts(cbSecPCC1, cbSecPCC2, cbGenSec);
+            MonoWorkarounds.DriveGrid(dataGridView1, dataGridView1_CurrentCellDirtyStateChanged);
+            MonoWorkarounds.ComboTexts(cbSecPCC1, cbSecPCC2, cbGenSec);
             bInitialising = true;
             bGotReactors = false;
             bCopyGrid = false;

@@ -204,7 +204,7 @@ namespace HarmCalcTests
 		}
 
 		/// <summary> Mono raises TextChanged for the "0" the page clears the output to without storing
-		/// it, so the listed 4.16 kV set next raised nothing before the page's mend.</summary>
+		/// it, so the listed 4.16 kV set next raised nothing unless the page stores each combo text.</summary>
 		[Fact]
 		public void OneClickOnGeneratorHVHandsItsOutputVoltageToTheResults( )
 		{

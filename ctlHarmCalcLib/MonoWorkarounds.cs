@@ -4,9 +4,9 @@ using System.Windows.Forms;
 
 namespace ctlHarmCalcLib
 {
-	/// <summary> The two system pages' mends for where Mono's Windows Forms differs from .NET's.
+	/// <summary> The two system pages' workarounds for where Mono's Windows Forms differs from .NET's.
 	/// Where they use Mono's private fields, which .NET has not got, they do nothing on .NET.</summary>
-	internal static class MonoMends
+	internal static class MonoWorkarounds
 	{
 		/// <summary> Mono raises no CurrentCellDirtyStateChanged, so the checks (dirtyChanged) also
 		/// run when an edit ends, and it stores a ticked box as a bool instead of its TrueValue or
