@@ -278,9 +278,7 @@ namespace ctlHarmCalcLib
         {
             // Reads the combo text rather than pPulse, so it reflects a choice not yet confirmed
             // by OK. int.Parse throws if the text is not a whole number.
-            int pulse = ( iPCC == 1 ) ? int.Parse( cbPpulse1.Text ) : int.Parse( cbPpulse2.Text );
-
-            return pulse;
+            return ( iPCC == 1 ) ? int.Parse( cbPpulse1.Text ) : int.Parse( cbPpulse2.Text );
         }
 
         //--------------------------------------
@@ -313,8 +311,7 @@ namespace ctlHarmCalcLib
             }
             catch( Exception ex )
             {
-                string msg = ex.Message;
-                MessageBox.Show( msg, rm.GetString("StrUserLevels"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+                MessageBox.Show( ex.Message, rm.GetString("StrUserLevels"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
             }
         }
 

@@ -75,8 +75,7 @@ namespace ctlHarmCalcLib
             }
             catch( Exception ex )
             {
-                string msg = ex.Message;
-                MessageBox.Show( msg, rm.GetString("StrUserLevels"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+                MessageBox.Show( ex.Message, rm.GetString("StrUserLevels"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
             }
         }
         /// <summary>
