@@ -448,8 +448,8 @@ namespace ctlHarmCalcLib
         }
 
         /// <summary>
-        /// Given a drive type and model, gets the reactor values in mH.
-        /// Also returns a boolean value, true if HD reactors are used.
+        /// Given a drive type and model, gets the heavy and normal duty reactor values in µH.
+        /// Also sets bHeavy, true if HD reactors are used.
         /// Values are adjusted for the supply voltage and frequency.
         /// </summary>
         public Boolean GetReactorValues(string driveType, string testModel, ref string hReactor, ref string nReactor, ref double vmin, ref double vmax, ref Boolean bHeavy)
