@@ -190,10 +190,10 @@ namespace CTHarmonicCalculator
                 // Write out data
                 BinaryWriter fout = new BinaryWriter(fileStream);
                 // The US layout is positional with no field names: 5 booleans, 5 doubles, the two
-                // calculation-method ints, 18 more doubles, then 2 booleans, 2 ints and 2 booleans, which
-                // comes to 209 bytes. ReadHarmonicInfo reads the same fields in the same order.
-                // Any change here must be mirrored there, or existing files will load into the
-                // wrong fields.
+                // calculation-method ints, 18 more doubles, then 2 booleans, 2 ints and 2 booleans,
+                // which comes to 209 bytes. ReadHarmonicInfo reads the same fields in the same
+                // order. Any change here must be mirrored there, or existing files will load into
+                // the wrong fields.
                 fout.Write(bUtility);
                 fout.Write(bHVGenerator);
                 fout.Write(bFiftyHz);
@@ -230,8 +230,8 @@ namespace CTHarmonicCalculator
                 fout.Write(intPulses2);
                 fout.Write(bMetric);
                 fout.Write(bPortrait);
-                // The existing levels are always 3 rows by 50 columns, written row by row. That is 150
-                // doubles or 1200 bytes, so the two string counts sit at byte 1409 and the strings
+                // The existing levels are always 3 rows by 50 columns, written row by row. That is
+                // 150 doubles or 1200 bytes, so the two string counts sit at byte 1409 and the strings
                 // start at byte 1417.
                 for (int intRow = 0; intRow < 3; intRow++)
                 {
